@@ -11,9 +11,6 @@ using OpenTK.Graphics.ES11;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics.OpenGL4;
 using OpenTK.Input;
-using static Resnet.Resnet;
-using sw;
-using CompGeom;
 using GlobalVars;
 using Viewer3D;
 

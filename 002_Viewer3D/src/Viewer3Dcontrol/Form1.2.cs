@@ -10,7 +10,6 @@ namespace Viewer3Dcontrol
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        public static ViewerScreen.frmScreen theFrmScreen;
 
         // want to automatically define start positioning, size of Viewer3D and SubForm
 
@@ -95,6 +94,12 @@ namespace Viewer3Dcontrol
             Application.Idle -= Application_Idle;
 
             base.OnClosing(e);
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The screen window goes with the control window.
+            theFrmScreen.Close();
         }
 
         void Application_Idle(object sender, EventArgs e)

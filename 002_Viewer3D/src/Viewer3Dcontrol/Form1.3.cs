@@ -435,6 +435,5 @@ namespace Viewer3Dcontrol
                 GrabScreenshot();
             }
         }
-        public static frmScreen theFrmScreen;
     }
 }

@@ -20,8 +20,6 @@ namespace Viewer3Dcontrol
         //\\ Form1 :: GLOBAL DECLARATIONS:
         #region #### Global Declarations :: ###############################################
 
-        public static Label lblInfo2Trans;
-        public static frmScreen theFrmScreen;
 
         #endregion #### Global Declarations :: ###########################################
 

@@ -13,7 +13,6 @@ namespace Viewer3Dcontrol
 {
     public partial class Form1 : Form
     {
-        public static ViewerScreen.frmScreen theFrmScreen = new ViewerScreen.frmScreen();
 
 
 
@@ -633,7 +632,7 @@ namespace Viewer3Dcontrol
 
         //below uses two keys pressed in sequence top pan @ difference Z heights 
 
-        public void glControl0_KeyPress(object sender, KeyPressEventArgs e)
+        public void glControl0_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             aDirection = "";
             switch (e.KeyChar)

@@ -86,11 +86,11 @@ namespace Viewer3Dcontrol
                 {
                     strFileSpec = GlobalVars.VarsList.strCommandLineFileSpec;
                     string[] PicPathFileStub = new string[] { };
-                    char[] aDelimiter6 = new char[2];
-                    /*Change delimiters if needed:*/ aDelimiter6[0] = '\\'; aDelimiter6[1] = ':';
+                    char[] aDelimiter6 = new char[3];
+                    /*Change delimiters if needed:*/ aDelimiter6[0] = '\\'; aDelimiter6[1] = ':'; aDelimiter6[2] = Path.DirectorySeparatorChar;
                     PicPathFileStub = strFileSpec.Split(aDelimiter6);
                     int aBound6 = PicPathFileStub.GetUpperBound(0);
-                    // The path must hold at least one '\\' or ':' to yield a file name. A bare
+                    // The path must hold at least one '\\', ':' or the machine's separator to yield a file name. A bare
                     // name such as "data.txt" gives an upper bound of 0 and ends the procedure.
                     if (aBound6 >= 1)
                         strCleanStubFileName = PicPathFileStub[aBound6];
@@ -686,15 +686,14 @@ namespace Viewer3Dcontrol
                                             if (aBound2 >= Convert.ToInt32(3))
                                             {
                                                 {
-                                                    var withBlock15 = GlobalVars.VarsList;
                                                     if (aTransferRecordItems[0] == null)
                                                         aTransferRecordItems[0] = "";
-                                                    withBlock15.vertName[aIndexCount] = aTransferRecordItems[0];
-                                                    withBlock15.vertCoord[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1]), Convert.ToDouble(aTransferRecordItems[2]), (Convert.ToDouble(aTransferRecordItems[3])*GlobalVars.VarsList.aLhRhValue));
-                                                    withBlock15.vertColor[aIndexCount] = withBlock15.vertRegularColor;
-                                                    withBlock15.vertColor1[aIndexCount] = withBlock15.vertRegularColor;
-                                                    withBlock15.vertNameColor[aIndexCount] = withBlock15.vertRegularColor;
-                                                    withBlock15.vertName[aIndexCount] = withBlock15.vertName[aIndexCount].Replace(Convert.ToString("\""), "");
+                                                    GlobalVars.VarsList.vertName[aIndexCount] = aTransferRecordItems[0];
+                                                    GlobalVars.VarsList.vertCoord[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1]), Convert.ToDouble(aTransferRecordItems[2]), (Convert.ToDouble(aTransferRecordItems[3])*GlobalVars.VarsList.aLhRhValue));
+                                                    GlobalVars.VarsList.vertColor[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
+                                                    GlobalVars.VarsList.vertColor1[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
+                                                    GlobalVars.VarsList.vertNameColor[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
+                                                    GlobalVars.VarsList.vertName[aIndexCount] = GlobalVars.VarsList.vertName[aIndexCount].Replace(Convert.ToString("\""), "");
                                                 }
                                             }
                                             else

@@ -7,14 +7,12 @@ using System.Windows.Forms;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 
-using SizeLib.Support;
 using Viewer3D;
 
 namespace Viewer3Dcontrol
 {
   public partial class Form1 : Form
   {
-    public static ViewerScreen.frmScreen theFrmScreen = new ViewerScreen.frmScreen();
         
     #region Help_About
 

@@ -18,7 +18,6 @@ namespace Viewer3Dcontrol
     public partial class Form1 : System.Windows.Forms.Form
     {
         //-----------------------------
-        public static frmScreen theFrmScreen;
         //---------------------------------------------------END OF DECLARATIONS;
         //#############################################################################
 

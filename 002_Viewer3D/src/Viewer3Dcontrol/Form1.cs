@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ViewerScreen;
-using V3D;
 
 namespace Viewer3Dcontrol
 {
@@ -410,8 +409,6 @@ namespace Viewer3Dcontrol
             }
         }
 
-        public static Label lblInfo2Trans;
-        public static ViewerScreen.frmScreen theFrmScreen;
 
         public Form1()
         {

@@ -7,7 +7,6 @@ namespace Viewer3Dcontrol
 {
     public partial class Form1 : Form
     {
-        public static ViewerScreen.frmScreen theFrmScreen;
 
 
         void GetTriadAxesIntersectCoord(ref Vector3d TriadOriginObject, ref float BoxSideLength)
@@ -45,7 +44,7 @@ namespace Viewer3Dcontrol
             wiwy = ACenterPoint.Y;
             wiwz = ACenterPoint.Z;
             Analysis.Analysis anObj = new Analysis.Analysis();
-            bool success = anObj.aUnProject(ref ix, ref iy, ref iz
+            anObj.aUnProject(ref ix, ref iy, ref iz
 
                                 , ref wiwx, ref wiwy, ref wiwz
                                 , ref LookAt, ref mAccumulator
@@ -60,7 +59,7 @@ namespace Viewer3Dcontrol
             // pixels, and its distance from the origin in object space gives the new
             // BoxSideLength.
             tempconvert = (int)(ix + 0.4 * BoxSideLength);
-            success = anObj.aUnProject(ref tempconvert, ref iy, ref iz
+            anObj.aUnProject(ref tempconvert, ref iy, ref iz
 
                                 , ref wiwx, ref wiwy, ref wiwz
                                 , ref LookAt, ref mAccumulator
