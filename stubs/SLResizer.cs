@@ -30,7 +30,7 @@ namespace Klik.Windows.Forms.SizeLib.v3
             if (MainContainer == null)
                 return;
             Remember(MainContainer);
-            MainContainer.Resize += MainContainer_Resize;
+            MainContainer.Layout += MainContainer_Layout;
         }
 
         private void Remember(Control parent)
@@ -43,7 +43,7 @@ namespace Klik.Windows.Forms.SizeLib.v3
             }
         }
 
-        private void MainContainer_Resize(object sender, EventArgs e)
+        private void MainContainer_Layout(object sender, LayoutEventArgs e)
         {
             Size now = MainContainer.ClientSize;
             if (now.Width <= 0 || now.Height <= 0 || MainContainerStartSize.Width <= 0 || MainContainerStartSize.Height <= 0)
