@@ -19,6 +19,21 @@ namespace Tests
             return path;
         }
 
+        /// <summary>Shows the compare window, clicks the named buttons in turn and closes it.</summary>
+        private static System.Collections.Generic.List<string> Clicking(string[] buttons, params Action<Form>[] answers)
+        {
+            return Ui.Answering(() =>
+            {
+                var form = new ComparePts.ComparePts();
+                form.Show();
+                foreach (string button in buttons)
+                    Ui.Click(form, button);
+                form.Dispose();
+            }, answers);
+        }
+
+        private static readonly string[] SelectBothAndCompare = { "btnSelectFile1", "btnSelectFile2", "btnCompare" };
+
         private static string TransferFile()
         {
             return typeof(ComparePts.ComparePts).Assembly.Location.Replace(".", "_") + ".Viewer3D";
@@ -45,15 +60,7 @@ namespace Tests
             string file1 = WriteFile("base.txt", "P2, 1, 1, 1", "P1, 0, 0, 0", "", "Q\t5\t5\t5");
             string file2 = WriteFile("other.txt", "p1,3,4,12", "P2,1,1,1");
             File.Delete(TransferFile());
-            var shown = Ui.Answering(() =>
-            {
-                var form = new ComparePts.ComparePts();
-                form.Show();
-                Ui.Click(form, "btnSelectFile1");
-                Ui.Click(form, "btnSelectFile2");
-                Ui.Click(form, "btnCompare");
-                form.Dispose();
-            }, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type(" rh "));
+            var shown = Clicking(SelectBothAndCompare, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type(" rh "));
 
             Assert.Contains("Coordinate System HAND (LH or RH):", shown.Last());
             Assert.Equal(new[]
@@ -82,41 +89,21 @@ namespace Tests
         {
             string file1 = WriteFile("hand1.txt", "P1,0,0,0");
             string file2 = WriteFile("hand2.txt", "P1,1,1,1");
-            var shown = Ui.Answering(() =>
-            {
-                var form = new ComparePts.ComparePts();
-                form.Show();
-                Ui.Click(form, "btnSelectFile1");
-                Ui.Click(form, "btnSelectFile2");
-                Ui.Click(form, "btnCompare");
-                form.Dispose();
-            }, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type("?H"), Ui.Ok);
+            var shown = Clicking(SelectBothAndCompare, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type("?H"), Ui.Ok);
             Assert.Equal("RH or LH not defined;\nCompare procedure terminated.", shown.Last());
         }
 
         [Fact]
         public void Compare_WithoutSelectedFiles_IsRefused()
         {
-            var shown = Ui.Answering(() =>
-            {
-                var form = new ComparePts.ComparePts();
-                form.Show();
-                Ui.Click(form, "btnCompare");
-                form.Dispose();
-            }, Ui.Ok);
+            var shown = Clicking(new[] { "btnCompare" }, Ui.Ok);
             Assert.Equal(new[] { "Missing Select file(s); Compare procedure terminated." }, shown);
         }
 
         [Fact]
         public void Help_ShowsThePointFileRequirements()
         {
-            var shown = Ui.Answering(() =>
-            {
-                var form = new ComparePts.ComparePts();
-                form.Show();
-                Ui.Click(form, "btnHelp");
-                form.Dispose();
-            }, Ui.Ok);
+            var shown = Clicking(new[] { "btnHelp" }, Ui.Ok);
             Assert.Contains("Each Record contains 4 Fields minimum", shown.Single());
         }
     }
