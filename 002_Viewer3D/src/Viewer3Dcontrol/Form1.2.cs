@@ -98,8 +98,10 @@ namespace Viewer3Dcontrol
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The screen window goes with the control window.
+            // The screen window and the program end with the control window. Under Mono the quit
+            // that closing posts is taken by the DoEvents calls around Close, so the loop is not left.
             theFrmScreen.Close();
+            Environment.Exit(0);
         }
 
         void Application_Idle(object sender, EventArgs e)
