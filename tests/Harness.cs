@@ -9,7 +9,7 @@ namespace Tests
     /// <summary>
     /// Starts the viewer through its own entry point with the given arguments (so they are this
     /// process's command line), answers its message boxes, and once Form1 has loaded its data
-    /// prints what landed in GlobalVars.VarsList, then closes.
+    /// prints what landed in GlobalVars.VarsList, then leaves by File > Exit.
     /// </summary>
     public static class Harness
     {
@@ -31,7 +31,9 @@ namespace Tests
                     return;
                 timer.Stop();
                 Dump();
-                Application.Exit();
+                // File > Exit, as a user leaves; the test fails if the program does not end
+                var items = viewer.Controls.OfType<MenuStrip>().First().Items.OfType<ToolStripMenuItem>();
+                items.First().DropDownItems.Find("closeToolStripMenuItem", false)[0].PerformClick();
             };
             timer.Start();
             typeof(Viewer3Dcontrol.Form1).Assembly.EntryPoint.Invoke(null, new object[] { args });

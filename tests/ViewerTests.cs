@@ -110,9 +110,12 @@ namespace Tests
             string[] output;
             using (var child = Process.Start(run))
             {
-                string all = child.StandardOutput.ReadToEnd();
-                Assert.True(child.WaitForExit(60000));
-                output = all.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+                var all = child.StandardOutput.ReadToEndAsync();
+                bool ended = child.WaitForExit(60000);
+                if (!ended)
+                    child.Kill();
+                Assert.True(ended, "the viewer did not end by File > Exit");
+                output = all.Result.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
             }
             Assert.Contains("HAND -1", output);
             Assert.Contains("PT 0 [A1] 1 2 -3", output);
