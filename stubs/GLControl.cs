@@ -30,11 +30,6 @@ namespace OpenTK
             get { return display == IntPtr.Zero || XPending(display) == 0; }
         }
 
-        public void MakeCurrent()
-        {
-            context.MakeCurrent(windowInfo);
-        }
-
         public void SwapBuffers()
         {
             context.SwapBuffers();
@@ -49,7 +44,7 @@ namespace OpenTK
             int screen = (int)xplat.GetField("ScreenNo", flags).GetValue(null);
             windowInfo = Utilities.CreateX11WindowInfo(display, screen, Handle, root, IntPtr.Zero);
             context = new GraphicsContext(GraphicsMode.Default, windowInfo);
-            MakeCurrent();
+            context.MakeCurrent(windowInfo);
             ((IGraphicsContextInternal)context).LoadAll();
             base.OnHandleCreated(e);
         }
