@@ -45,6 +45,10 @@ namespace Klik.Windows.Forms.SizeLib.v3
 
         private void MainContainer_Layout(object sender, LayoutEventArgs e)
         {
+            // nothing to lay out once the container is going, nor from another thread (a finalizer
+            // disposing an owned form at exit, when the display is already closed)
+            if (MainContainer.IsDisposed || MainContainer.Disposing || !MainContainer.IsHandleCreated || MainContainer.InvokeRequired)
+                return;
             Size now = MainContainer.ClientSize;
             if (now.Width <= 0 || now.Height <= 0 || MainContainerStartSize.Width <= 0 || MainContainerStartSize.Height <= 0)
                 return;

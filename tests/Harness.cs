@@ -9,7 +9,8 @@ namespace Tests
     /// <summary>
     /// Starts the viewer through its own entry point with the given arguments (so they are this
     /// process's command line), answers its message boxes, and once Form1 has loaded its data
-    /// prints what landed in GlobalVars.VarsList, then leaves by File > Exit.
+    /// runs the test step named by VIEWER_STEP, if any, prints what landed in GlobalVars.VarsList,
+    /// then leaves by File > Exit.
     /// </summary>
     public static class Harness
     {
@@ -30,6 +31,9 @@ namespace Tests
                 if (viewer == null || (int)typeof(Viewer3Dcontrol.Form1).GetField("BeenHere3", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer) != 1)
                     return;
                 timer.Stop();
+                string step = Environment.GetEnvironmentVariable("VIEWER_STEP");
+                if (step != null)
+                    typeof(ViewerTests).GetMethod(step, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { viewer });
                 Dump();
                 // File > Exit, as a user leaves; the test fails if the program does not end
                 var items = viewer.Controls.OfType<MenuStrip>().First().Items.OfType<ToolStripMenuItem>();

@@ -46,30 +46,36 @@ namespace Tests
         /// <summary>Runs action on the UI thread; each modal dialog it opens gets the next answer.</summary>
         public static List<string> Answering(Action action, params Action<Form>[] answers)
         {
+            List<string> shown = null;
+            Run(() => shown = Answer(action, answers));
+            return shown;
+        }
+
+        /// <summary>As Answering, on the calling thread, which must be the UI thread.</summary>
+        public static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
             var shown = new List<string>();
-            Run(() =>
+            var pending = new Queue<Action<Form>>(answers);
+            // dialogs already open belong to an outer call
+            var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
             {
-                var pending = new Queue<Action<Form>>(answers);
-                var handled = new HashSet<Form>();
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
+                // a dialog form may be shown again (the file dialog is), so it is answered per showing
+                handled.RemoveWhere(f => !f.Visible);
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                 {
-                    // a dialog form may be shown again (the file dialog is), so it is answered per showing
-                    handled.RemoveWhere(f => !f.Visible);
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
-                    {
-                        handled.Add(f);
-                        shown.Add(TextOf(f));
-                        if (pending.Count > 0)
-                            pending.Dequeue()(f);
-                        else
-                            f.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                timer.Start();
-                try { action(); }
-                finally { timer.Dispose(); }
-            });
+                    handled.Add(f);
+                    shown.Add(TextOf(f));
+                    if (pending.Count > 0)
+                        pending.Dequeue()(f);
+                    else
+                        f.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
             return shown;
         }
 

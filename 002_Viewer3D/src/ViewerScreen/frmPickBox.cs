@@ -345,8 +345,8 @@ namespace ViewerScreen
 
         private void frmPickBox_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing by the window's close box returns no picks.
-            if (e.CloseReason == CloseReason.UserClosing)
+            // Closing by the window's close box returns no picks; OK keeps them.
+            if (e.CloseReason == CloseReason.UserClosing && base.DialogResult != System.Windows.Forms.DialogResult.OK)
             {
                 Array.Resize(ref this.PickedListBoxRecord, 0);
             }
