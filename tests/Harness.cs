@@ -20,7 +20,7 @@ namespace Tests
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                Form modal = Ui.Dialogs().FirstOrDefault();
                 if (modal != null)
                 {
                     Console.WriteLine("MSG " + Ui.TextOf(modal).Replace("\n", " | "));

@@ -57,13 +57,13 @@ namespace Tests
             var shown = new List<string>();
             var pending = new Queue<Action<Form>>(answers);
             // dialogs already open belong to an outer call
-            var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
+            var handled = new HashSet<Form>(Dialogs());
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 // a dialog form may be shown again (the file dialog is), so it is answered per showing
                 handled.RemoveWhere(f => !f.Visible);
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                foreach (Form f in Dialogs().Where(f => !handled.Contains(f)).ToList())
                 {
                     handled.Add(f);
                     shown.Add(TextOf(f));
@@ -77,6 +77,12 @@ namespace Tests
             try { action(); }
             finally { timer.Dispose(); }
             return shown;
+        }
+
+        /// <summary>The modal dialogs showing now.</summary>
+        public static IEnumerable<Form> Dialogs()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible);
         }
 
         public static readonly Action<Form> Ok = f => f.DialogResult = DialogResult.OK;
