@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,7 +23,7 @@ namespace Tests
         }
 
         /// <summary>Shows the compare window, clicks the named buttons in turn and closes it.</summary>
-        private static System.Collections.Generic.List<string> Clicking(string[] buttons, params Action<Form>[] answers)
+        private static List<string> Clicking(string[] buttons, params Action<Form>[] answers)
         {
             return Ui.Answering(() =>
             {
@@ -36,7 +39,8 @@ namespace Tests
 
         private static string TransferFile()
         {
-            return typeof(ComparePts.ComparePts).Assembly.Location.Replace(".", "_") + ".Viewer3D";
+            string exe = typeof(ComparePts.ComparePts).Assembly.Location;
+            return Path.Combine(Path.GetDirectoryName(exe), Path.GetFileName(exe).Replace(".", "_") + ".Viewer3D");
         }
 
         [Fact]
@@ -54,20 +58,28 @@ namespace Tests
             Ui.Run(() => { Assert.Equal("", form.Controls.Find("lblPathFile1", true)[0].Text); form.Dispose(); });
         }
 
+        /// <remarks>
+        /// The tests run from a folder whose name holds a period (see Tests.csproj), as an install
+        /// folder may, and under a culture whose decimal separator is a comma.
+        /// </remarks>
         [Fact]
         public void Compare_WritesVectorFile_AndStartsViewerWithFileHandAndAxes()
         {
-            string file1 = WriteFile("base.txt", "P2, 1, 1, 1", "P1, 0, 0, 0", "", "Q\t5\t5\t5");
-            string file2 = WriteFile("other.txt", "p1,3,4,12", "P2,1,1,1");
+            string file1 = WriteFile("base.txt", "P2, 1, 1, 1", "P1, 0, 0, 0.5", "", "Q\t5\t5\t5");
+            string file2 = WriteFile("other.txt", "p1,3,4,12.5", "P2,1,1,1");
             File.Delete(TransferFile());
-            var shown = Clicking(SelectBothAndCompare, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type(" rh "));
+            CultureInfo culture = null;
+            Ui.Run(() => { culture = Thread.CurrentThread.CurrentCulture; Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); });
+            List<string> shown;
+            try { shown = Clicking(SelectBothAndCompare, Ui.PickFile(file1), Ui.Ok, Ui.PickFile(file2), Ui.Ok, Ui.Type(" rh ")); }
+            finally { Ui.Run(() => Thread.CurrentThread.CurrentCulture = culture); }
 
             Assert.Contains("Coordinate System HAND (LH or RH):", shown.Last());
             Assert.Equal(new[]
             {
-                "<|VECTOR|>,0,0,0,3,4,12,13",
+                "<|VECTOR|>,0,0,0.5,3,4,12.5,13",
                 "<|VECTOR|>,1,1,1,1,1,1,0",
-                "P1,0,0,0", "P2,1,1,1", "Q,5,5,5",
+                "P1,0,0,0.5", "P2,1,1,1", "Q,5,5,5",
             }, File.ReadAllLines(TransferFile()));
 
             // the viewer is started from the same folder: file, hand, X, Y, Z as separate arguments

@@ -300,9 +300,10 @@ namespace Tests
 
         /// <summary>
         /// Starts the viewer as the control software does, on a transfer file holding these
-        /// records, through the Harness; step, if given, runs once the data is loaded.
+        /// records, through the Harness; step, if given, runs once the data is loaded, under the
+        /// given language (LANG), if any.
         /// </summary>
-        private static string[] RunViewer(string step, params string[] records)
+        private static string[] RunViewer(string step, string language, params string[] records)
         {
             string dir = Path.Combine(Path.GetTempPath(), "viewer tests");
             Directory.CreateDirectory(dir);
@@ -315,6 +316,8 @@ namespace Tests
             };
             if (step != null)
                 run.EnvironmentVariables["VIEWER_STEP"] = step;
+            if (language != null)
+                run.EnvironmentVariables["LANG"] = language;
             using (var child = Process.Start(run))
             {
                 var all = child.StandardOutput.ReadToEndAsync();
@@ -329,14 +332,15 @@ namespace Tests
         [Fact]
         public void TransferFile_FromControlSoftware_LoadsPointsVectorsAndLines_LeftHanded()
         {
-            string[] output = RunViewer(null,
-                "A1,1,2,3",
+            // a comma is the decimal separator in German, and the field separator here
+            string[] output = RunViewer(null, "de_DE.UTF-8",
+                "A1,1,2.5,3",
                 "<|VECTOR|>,0,0,1,3,4,13,13",
                 "SHORT,5,6",
                 "<|LINE|>,1,2,3,4,5,6",
                 "\"A2\"\t7\t8\t-9");
             Assert.Contains("HAND -1", output);
-            Assert.Contains("PT 0 [A1] 1 2 -3", output);
+            Assert.Contains("PT 0 [A1] 1 2.5 -3", output);
             Assert.Contains("PT 4 [A2] 7 8 9", output);
             Assert.Contains("VEC 0 0 -1 3 4 -13 13", output);
             Assert.Contains("LINE 1 2 -3 4 5 -6", output);
@@ -348,7 +352,7 @@ namespace Tests
         [Fact]
         public void Vectors_DecimalPlacesSetTheStatsFormat_AndNOfMaxMagnitudeHidesTheShorter()
         {
-            string[] output = RunViewer(nameof(VectorOptionsStep),
+            string[] output = RunViewer(nameof(VectorOptionsStep), null,
                 "A1,1,2,3",
                 "<|VECTOR|>,0,0,0,3,4,0,5",
                 "<|VECTOR|>,0,0,1,3,4,13,13",

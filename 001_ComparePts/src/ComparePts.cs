@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Klik.Windows.Forms.SizeLib.v3;
@@ -15,7 +17,7 @@ namespace ComparePts
         /// <summary>
         /// aPickedFileSpec and aPickedBaseFileName hold the current dialog pick. The 1 and 2 fields
         /// hold committed, validated picks and are empty when there is none. aInitialDirectory
-        /// holds the last picked file spec.
+        /// holds the folder of the last picked file.
         /// </summary>
         private string aInitialDirectory = "";
         private string aPickedFileSpec = "";
@@ -151,12 +153,12 @@ namespace ComparePts
                     dr = openFileDialog1.ShowDialog();
                     Application.DoEvents();
                 }
-                catch
+                catch (Exception excDlg)
                 {
                     // An exception from the dialog is handled like a cancel and ends up as a "file
                     // Selection unsuccesssful" entry.
                     dr = DialogResult.Ignore;
-                    sUserResponse = e.ToString();
+                    sUserResponse = excDlg.Message;
                 }
 
                 if (dr == System.Windows.Forms.DialogResult.OK)
@@ -328,10 +330,10 @@ namespace ComparePts
                     aPickedBaseFileName1 = "";
                 }
 
-                // Stored even after a failed check, so the next dialog opens from there. After a
-                // cancel it is empty, and the test near the top of the handler then leaves the
-                // dialog's previous InitialDirectory in place.
-                aInitialDirectory = aPickedFileSpec;
+                // Its folder is stored even after a failed check, so the next dialog opens from
+                // there. After a cancel it is empty, and the test near the top of the handler then
+                // leaves the dialog's previous InitialDirectory in place.
+                aInitialDirectory = aPickedFileSpec.Length > 0 ? Path.GetDirectoryName(aPickedFileSpec) : "";
 
             } // end of try
             catch (Exception exc1z)
@@ -388,10 +390,10 @@ namespace ComparePts
                     dr = openFileDialog1.ShowDialog();
                     Application.DoEvents();
                 }
-                catch
+                catch (Exception excDlg)
                 {
                     dr = DialogResult.Ignore;
-                    sUserResponse = e.ToString();
+                    sUserResponse = excDlg.Message;
                 }
 
                 if (dr == System.Windows.Forms.DialogResult.OK)
@@ -551,7 +553,7 @@ namespace ComparePts
                     aPickedBaseFileName2 = "";
                 }
 
-                aInitialDirectory = aPickedFileSpec;
+                aInitialDirectory = aPickedFileSpec.Length > 0 ? Path.GetDirectoryName(aPickedFileSpec) : "";
 
             } // end of try
             catch (Exception exc1z)
@@ -694,9 +696,9 @@ namespace ComparePts
                 }
             }
 
-            //files into alphanumeric sequence, but not really needed:
-            Array.Sort(txtLines1);
-            Array.Sort(txtLines2);
+            //files into alphanumeric sequence of names, keeping file order within a name, but not really needed:
+            txtLines1 = txtLines1.OrderBy(l => l.Split(',', '\t')[0].Trim().ToUpper()).ToArray();
+            txtLines2 = txtLines2.OrderBy(l => l.Split(',', '\t')[0].Trim().ToUpper()).ToArray();
             progBar1.Value = 35;
 
             // read base file1 pretty much here:
@@ -725,11 +727,11 @@ namespace ComparePts
                             Array.Resize(ref aPtNames1, lFilePtCnt1);
                             aPtNames1[lFilePtCnt1 - 1] = txtParsed[0];
                             Array.Resize(ref aXs1, lFilePtCnt1);
-                            aXs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[1]);
+                            aXs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[1], CultureInfo.InvariantCulture);
                             Array.Resize(ref aYs1, lFilePtCnt1);
-                            aYs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[2]);
+                            aYs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[2], CultureInfo.InvariantCulture);
                             Array.Resize(ref aZs1, lFilePtCnt1);
-                            aZs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[3]);
+                            aZs1[lFilePtCnt1 - 1] = Convert.ToDouble(txtParsed[3], CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -776,11 +778,11 @@ namespace ComparePts
                             Array.Resize(ref aPtNames2, lFilePtCnt2);
                             aPtNames2[lFilePtCnt2 - 1] = txtParsed[0];
                             Array.Resize(ref aXs2, lFilePtCnt2);
-                            aXs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[1]);
+                            aXs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[1], CultureInfo.InvariantCulture);
                             Array.Resize(ref aYs2, lFilePtCnt2);
-                            aYs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[2]);
+                            aYs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[2], CultureInfo.InvariantCulture);
                             Array.Resize(ref aZs2, lFilePtCnt2);
-                            aZs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[3]);
+                            aZs2[lFilePtCnt2 - 1] = Convert.ToDouble(txtParsed[3], CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -842,10 +844,10 @@ namespace ComparePts
             thisAssembly = Assembly.GetExecutingAssembly();
             string aPathExe = thisAssembly.Location;
 
-            // Every period in the full path becomes an underscore, and ".Viewer3D" is appended,
+            // Every period in the exe's file name becomes an underscore, and ".Viewer3D" is appended,
             // e.g. C:\Apps\ComparePts.exe → C:\Apps\ComparePts_exe.Viewer3D. The same name is
             // reused, so each compare overwrites the previous output.
-            string aPathWithPeriodAsUnderscore = aPathExe.Replace(".", "_"); // since other programs allow only ONE period in name...
+            string aPathWithPeriodAsUnderscore = Path.Combine(Path.GetDirectoryName(aPathExe), Path.GetFileName(aPathExe).Replace(".", "_")); // since other programs allow only ONE period in name...
             string aFileSpec = aPathWithPeriodAsUnderscore + ".Viewer3D";
 
             // CreateText truncates any existing file. Vector records are written first and base
@@ -868,10 +870,9 @@ namespace ComparePts
                     iFilePtsIdx = -1;
                     // FindIndex returns only the first equal name, so later duplicates in the
                     // searched list are never used, while each duplicate in the list being looped
-                    // over yields its own vector. Both arrays were sorted as whole lines, so
-                    // "first" means the record whose whole text sorts lowest, not the earliest
-                    // line in the file. Equals here is an exact ordinal comparison of the trimmed,
-                    // upper-cased names.
+                    // over yields its own vector. Both arrays were sorted by name alone, keeping
+                    // the file's order within a name, so "first" is the earliest line in the file.
+                    // Equals here is an exact ordinal comparison of the trimmed, upper-cased names.
                     iFilePtsIdx = Array.FindIndex(aPtNames1, (string element) => element.Equals(aPtNames2[i2]));
                     if (iFilePtsIdx >= 0)
                     {
@@ -882,7 +883,7 @@ namespace ComparePts
                         // Record layout is the marker, file1 X,Y,Z, file2 X,Y,Z, then the
                         // straight-line distance between the two points. For file1 (0,0,0) and
                         // file2 (3,4,12) the distance is sqrt(9+16+144) = 13.
-                        rec = "<|VECTOR|>," + aXs1[iFilePtsIdx] + "," + aYs1[iFilePtsIdx] + "," + aZs1[iFilePtsIdx] + "," + aXs2[i2] + "," + aYs2[i2] + "," + aZs2[i2] + "," + dDistance;
+                        rec = "<|VECTOR|>," + aXs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aYs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aZs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aXs2[i2].ToString(CultureInfo.InvariantCulture) + "," + aYs2[i2].ToString(CultureInfo.InvariantCulture) + "," + aZs2[i2].ToString(CultureInfo.InvariantCulture) + "," + dDistance.ToString(CultureInfo.InvariantCulture);
                         writer.WriteLine(rec);
 
                         iCompRcds++;
@@ -902,8 +903,8 @@ namespace ComparePts
                         dDistance = Math.Sqrt(Math.Pow(aXs2[iFilePtsIdx] - aXs1[i1], 2) + Math.Pow(aYs2[iFilePtsIdx] - aYs1[i1], 2) + Math.Pow(aZs2[iFilePtsIdx] - aZs1[i1], 2));
 
                         // Same column order as the other branch; only the index roles are swapped.
-                        rec = "<|VECTOR|>," + aXs1[i1] + "," + aYs1[i1] + "," + aZs1[i1] + "," +
-                            aXs2[iFilePtsIdx] + "," + aYs2[iFilePtsIdx] + "," + aZs2[iFilePtsIdx] + "," + dDistance;
+                        rec = "<|VECTOR|>," + aXs1[i1].ToString(CultureInfo.InvariantCulture) + "," + aYs1[i1].ToString(CultureInfo.InvariantCulture) + "," + aZs1[i1].ToString(CultureInfo.InvariantCulture) + "," +
+                            aXs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aYs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aZs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + dDistance.ToString(CultureInfo.InvariantCulture);
                         writer.WriteLine(rec);
 
                         iCompRcds++;
@@ -927,7 +928,7 @@ namespace ComparePts
                 {
                     for (int i = 0; i <= aPtNames1.GetUpperBound(0); i++)
                     {
-                        rec = aPtNames1[i] + "," + aXs1[i] + "," + aYs1[i] + "," + aZs1[i];
+                        rec = aPtNames1[i] + "," + aXs1[i].ToString(CultureInfo.InvariantCulture) + "," + aYs1[i].ToString(CultureInfo.InvariantCulture) + "," + aZs1[i].ToString(CultureInfo.InvariantCulture);
                         writer.WriteLine(rec);
                     }
 
@@ -1021,6 +1022,7 @@ namespace ComparePts
                         // Start does not wait for the viewer; the compare finishes as soon as it
                         // is launched.
                         aProc.Start();
+                        aProc.Dispose();
                     }
                     else
                     {

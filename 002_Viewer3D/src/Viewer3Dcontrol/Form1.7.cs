@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using OpenTK;
@@ -650,9 +651,9 @@ namespace Viewer3Dcontrol
                                             else
                                             {
                                                 GlobalVars.VarsList.intVectShow[aIndexCount] = 1;
-                                                GlobalVars.VarsList.vectCoordBase[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1]), Convert.ToDouble(aTransferRecordItems[2]), (Convert.ToDouble(aTransferRecordItems[3]) * GlobalVars.VarsList.aLhRhValue));
-                                                GlobalVars.VarsList.vectCoordHead[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[4]), Convert.ToDouble(aTransferRecordItems[5]), (Convert.ToDouble(aTransferRecordItems[6]) * GlobalVars.VarsList.aLhRhValue));
-                                                GlobalVars.VarsList.vectMagnitude[aIndexCount] = Convert.ToDouble(aTransferRecordItems[7]);
+                                                GlobalVars.VarsList.vectCoordBase[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1], CultureInfo.InvariantCulture), Convert.ToDouble(aTransferRecordItems[2], CultureInfo.InvariantCulture), (Convert.ToDouble(aTransferRecordItems[3], CultureInfo.InvariantCulture) * GlobalVars.VarsList.aLhRhValue));
+                                                GlobalVars.VarsList.vectCoordHead[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[4], CultureInfo.InvariantCulture), Convert.ToDouble(aTransferRecordItems[5], CultureInfo.InvariantCulture), (Convert.ToDouble(aTransferRecordItems[6], CultureInfo.InvariantCulture) * GlobalVars.VarsList.aLhRhValue));
+                                                GlobalVars.VarsList.vectMagnitude[aIndexCount] = Convert.ToDouble(aTransferRecordItems[7], CultureInfo.InvariantCulture);
                                                 GlobalVars.VarsList.vectColor[aIndexCount] = Color.DarkGray;
                                             }
 
@@ -670,8 +671,8 @@ namespace Viewer3Dcontrol
                                             }
                                             else
                                             {
-                                                GlobalVars.VarsList.lineCoord1[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1]), Convert.ToDouble(aTransferRecordItems[2]), (Convert.ToDouble(aTransferRecordItems[3]) * GlobalVars.VarsList.aLhRhValue));
-                                                GlobalVars.VarsList.lineCoord2[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[4]), Convert.ToDouble(aTransferRecordItems[5]), (Convert.ToDouble(aTransferRecordItems[6]) * GlobalVars.VarsList.aLhRhValue));
+                                                GlobalVars.VarsList.lineCoord1[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1], CultureInfo.InvariantCulture), Convert.ToDouble(aTransferRecordItems[2], CultureInfo.InvariantCulture), (Convert.ToDouble(aTransferRecordItems[3], CultureInfo.InvariantCulture) * GlobalVars.VarsList.aLhRhValue));
+                                                GlobalVars.VarsList.lineCoord2[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[4], CultureInfo.InvariantCulture), Convert.ToDouble(aTransferRecordItems[5], CultureInfo.InvariantCulture), (Convert.ToDouble(aTransferRecordItems[6], CultureInfo.InvariantCulture) * GlobalVars.VarsList.aLhRhValue));
                                                 GlobalVars.VarsList.lineColor[aIndexCount] = Color.LightGray;
                                             }
 
@@ -689,7 +690,7 @@ namespace Viewer3Dcontrol
                                                     if (aTransferRecordItems[0] == null)
                                                         aTransferRecordItems[0] = "";
                                                     GlobalVars.VarsList.vertName[aIndexCount] = aTransferRecordItems[0];
-                                                    GlobalVars.VarsList.vertCoord[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1]), Convert.ToDouble(aTransferRecordItems[2]), (Convert.ToDouble(aTransferRecordItems[3])*GlobalVars.VarsList.aLhRhValue));
+                                                    GlobalVars.VarsList.vertCoord[aIndexCount] = new Vector3d(Convert.ToDouble(aTransferRecordItems[1], CultureInfo.InvariantCulture), Convert.ToDouble(aTransferRecordItems[2], CultureInfo.InvariantCulture), (Convert.ToDouble(aTransferRecordItems[3], CultureInfo.InvariantCulture)*GlobalVars.VarsList.aLhRhValue));
                                                     GlobalVars.VarsList.vertColor[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
                                                     GlobalVars.VarsList.vertColor1[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
                                                     GlobalVars.VarsList.vertNameColor[aIndexCount] = GlobalVars.VarsList.vertRegularColor;
