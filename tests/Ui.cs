@@ -93,13 +93,13 @@ namespace Tests
             return f => { All(f).OfType<TextBox>().First().Text = text; f.DialogResult = DialogResult.OK; };
         }
 
-        /// <summary>Enters a file name in the open-file dialog and presses Open.</summary>
+        /// <summary>Enters a file name in the open- or save-file dialog and presses Open or Save.</summary>
         public static Action<Form> PickFile(string path)
         {
             return f =>
             {
                 All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             };
         }
 

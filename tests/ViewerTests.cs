@@ -76,9 +76,59 @@ namespace Tests
             return Click(form, "pickFromListToolStripMenuItem", Select(rows), Ui.Ok);
         }
 
+        private static T FieldOf<T>(Form form, string name)
+        {
+            return (T)typeof(Viewer3Dcontrol.Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
         private static Matrix4d ViewOf(Form form)
         {
-            return (Matrix4d)typeof(Viewer3Dcontrol.Form1).GetField("mAccumulator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return FieldOf<Matrix4d>(form, "mAccumulator");
+        }
+
+        /// <summary>Raises a mouse or key event on the screen window's GL control, as a user's hand would.</summary>
+        private static void Raise(string onEvent, EventArgs e)
+        {
+            typeof(Control).GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Viewer3Dcontrol.Form1.theFrmScreen.glControl0, new object[] { e });
+        }
+
+        private static void Mouse(MouseButtons button, System.Drawing.Point from, System.Drawing.Point to)
+        {
+            Raise("OnMouseDown", new MouseEventArgs(button, 1, from.X, from.Y, 0));
+            Raise("OnMouseMove", new MouseEventArgs(button, 0, to.X, to.Y, 0));
+            Raise("OnMouseUp", new MouseEventArgs(button, 1, to.X, to.Y, 0));
+        }
+
+        /// <summary>The pixel of the screen window where a model point is drawn (it may lie off the window).</summary>
+        private static System.Drawing.Point PixelOf(Form form, Vector3d point)
+        {
+            var gl = Viewer3Dcontrol.Form1.theFrmScreen.glControl0;
+            Vector4d eye = Vector4d.Transform(new Vector4d(point, 1), ViewOf(form) * FieldOf<Matrix4d>(form, "LookAt"));
+            return new System.Drawing.Point((int)Math.Round(eye.X + gl.Width / 2.0), (int)Math.Round(gl.Height / 2.0 - eye.Y));
+        }
+
+        /// <summary>Holds P on the screen window and clicks at the pixel, as the Pick Points help says.</summary>
+        private static void PickAt(System.Drawing.Point pixel)
+        {
+            Raise("OnKeyDown", new KeyEventArgs(Keys.P));
+            Mouse(MouseButtons.Left, pixel, pixel);
+            Raise("OnKeyUp", new KeyEventArgs(Keys.P));
+        }
+
+        /// <summary>Runs the Show/Hide dialog with the given choices, answering its input box, if any.</summary>
+        private static void ShowHide(Form form, string input, params string[] choices)
+        {
+            Click(form, "toolStripMenuItem2", f =>
+            {
+                foreach (string b in choices)
+                    ((RadioButton)f.Controls.Find(b, true)[0]).Checked = true;
+                Ui.Answer(() => Ui.Click(f, "btnContinue"), Ui.Type(input), Ui.Ok);
+            });
+        }
+
+        private static int[] Picked()
+        {
+            return Enumerable.Range(0, GlobalVars.VarsList.vertColor.Length).Where(i => GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertPickColor).ToArray();
         }
 
         private static Vector3d OnScreen(Form form, Vector3d axis)
@@ -107,6 +157,17 @@ namespace Tests
                 Assert.NotEqual(plan, ViewOf(form));
                 Click(form, "ViewBack_ToolStripMenuItem");
                 Assert.Equal(plan, ViewOf(form));
+
+                // eleven new views: the history keeps the newest ten, the oldest dropped
+                string[] views = { "lookDownAxisXToolStripMenuItem", "aroundHorizontalToolStripMenuItem", "lookDownAxisYToolStripMenuItem", "aroundVerticalToolStripMenuItem", "lookDownAxisZToolStripMenuItem" };
+                var seen = new List<Matrix4d>();
+                for (int i = 0; i < 11; i++)
+                {
+                    Click(form, views[i % views.Length]);
+                    seen.Add(ViewOf(form));
+                }
+                Assert.Equal(11, seen.Distinct().Count());
+                Assert.Equal(seen.Skip(1), GlobalVars.VarsList.LastmAccumulator);
             });
         }
 
@@ -145,14 +206,18 @@ namespace Tests
             var form = Viewer();
             Ui.Run(() =>
             {
-                Click(form, "toolStripMenuItem2", f =>
-                {
-                    foreach (string b in new[] { "rbNew", "rbHide", "rbNameText", "rbAll", "rbInput_select" })
-                        ((RadioButton)f.Controls.Find(b, true)[0]).Checked = true;
-                    Ui.Answer(() => Ui.Click(f, "btnContinue"), Ui.Type("p+x, P-Y"), Ui.Ok);
-                });
+                ShowHide(form, "p+x, P-Y", "rbNew", "rbHide", "rbNameText", "rbAll", "rbInput_select");
                 var hidden = GlobalVars.VarsList.vertName.Where((n, i) => GlobalVars.VarsList.vertShowPtName[i] == 0);
                 Assert.Equal(new[] { "P+x", "P-y" }, hidden);
+
+                // a New Show of dots in view hides the other dots there, but a picked dot stays
+                Click(form, "zoom_resetToolStripMenuItem");
+                Pick(form, "1,   P+x");
+                ShowHide(form, "P-y", "rbNew", "rbShow", "rbPointPixels", "rbView", "rbInput_select");
+                Assert.Equal(GlobalVars.VarsList.vertPickColor, GlobalVars.VarsList.vertColor[1]);
+                Assert.Equal(GlobalVars.VarsList.vertClearColor, GlobalVars.VarsList.vertColor[3]);
+                ShowHide(form, "", "rbNew", "rbShow", "rbNameAndDot", "rbAll", "rbALL_select");
+                Click(form, "resetAllToolStripMenuItem", Ui.Ok);
             });
         }
 
@@ -234,10 +299,92 @@ namespace Tests
                 Ui.Click(lines, "btnDraw");
                 Assert.Equal(new[] { "P+X", "P-Y" }, GlobalVars.VarsList.UserLineVertName);
                 Assert.Equal(-100.005, GlobalVars.VarsList.UserLineVertCoord[1].Y, 3);
+                // there and back twice draws the same line three more times; it is kept once
+                pickBoth();
+                pickBoth();
+                Ui.Click(lines, "btnDraw");
+                Assert.Equal(new[] { "P+X", "P-Y" }, GlobalVars.VarsList.UserLineVertName);
                 pickBoth();
                 Ui.Click(lines, "btnErase");
                 Assert.Empty(GlobalVars.VarsList.UserLineVertCoord);
                 lines.Close();
+            });
+        }
+
+        [Fact]
+        public void PickPoints_PAndClick_PicksThePointThere_AndNeverAHiddenOne()
+        {
+            var form = Viewer();
+            Ui.Run(() =>
+            {
+                Click(form, "resetAllToolStripMenuItem", Ui.Ok);
+                Ui.Answer(() => PickAt(PixelOf(form, GlobalVars.VarsList.vertCoord[1])));
+                Assert.Equal(new[] { 1 }, Picked());
+                Assert.Equal(new[] { "P+x" }, GlobalVars.VarsList.pPickedPointsName);
+
+                // with P0's dot hidden, a click far off to one side picks the nearest shown point
+                Click(form, "resetAllToolStripMenuItem", Ui.Ok);
+                ShowHide(form, "P0", "rbAdd", "rbHide", "rbPointPixels", "rbAll", "rbInput_select");
+                var gl = Viewer3Dcontrol.Form1.theFrmScreen.glControl0;
+                Ui.Answer(() => PickAt(new System.Drawing.Point(gl.Width * 20, gl.Height / 2)));
+                int[] picked = Picked();
+                ShowHide(form, "P0", "rbAdd", "rbShow", "rbPointPixels", "rbAll", "rbInput_select");
+                Click(form, "resetAllToolStripMenuItem", Ui.Ok);
+                Assert.Single(picked);
+                Assert.NotEqual(0, picked[0]);
+            });
+        }
+
+        [Fact]
+        public void ResetInView_UnpicksEachPickedPointInView()
+        {
+            var form = Viewer();
+            Viewer3D.frmDrawPoints points = null;
+            Ui.Run(() =>
+            {
+                Menu(form, "pointsToolStripMenuItem").PerformClick();
+                points = form.OwnedForms.OfType<Viewer3D.frmDrawPoints>().Single();
+            });
+            // the later point's name lies inside the earlier one's
+            Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("q10, 20, 20, 20"));
+            Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("q1, -20, 20, 20"));
+            Ui.Run(() =>
+            {
+                points.Close();
+                Click(form, "zoom_resetToolStripMenuItem");
+                int q1 = GlobalVars.VarsList.vertName.Length - 1;
+                Pick(form, q1 + ",   " + GlobalVars.VarsList.vertName[q1]);
+                var shown = Click(form, "resetToolStripMenuItem", f => f.DialogResult = DialogResult.Yes, Ui.Ok);
+                int[] picked = Picked();
+                Menu(form, "pointsToolStripMenuItem").PerformClick();
+                points = form.OwnedForms.OfType<Viewer3D.frmDrawPoints>().Single();
+                Ui.Answer(() => Ui.Click(points, "btnEraseAll"), Ui.Ok);
+                points.Close();
+                Assert.StartsWith("1 'Re-Set Picks' found;", shown.Last());
+                Assert.Empty(picked);
+                Assert.Empty(GlobalVars.VarsList.pPickedPointsName);
+            });
+        }
+
+        [Fact]
+        public void ZoomBox_RightDragZoomsIn_AndABoxWithNoSizeKeepsTheView()
+        {
+            var form = Viewer();
+            Ui.Run(() =>
+            {
+                Click(form, "zoom_resetToolStripMenuItem");
+                var gl = Viewer3Dcontrol.Form1.theFrmScreen.glControl0;
+                var centre = new System.Drawing.Point(gl.Width / 2, gl.Height / 2);
+                float scale = FieldOf<float>(form, "theScale");
+                Ui.Answer(() => Mouse(MouseButtons.Right, new System.Drawing.Point(centre.X - 50, centre.Y - 40), new System.Drawing.Point(centre.X + 50, centre.Y + 40)));
+                Assert.True(FieldOf<float>(form, "theScale") > scale);
+
+                scale = FieldOf<float>(form, "theScale");
+                Ui.Answer(() => Mouse(MouseButtons.Right, centre, centre));
+                Assert.Equal(scale, FieldOf<float>(form, "theScale"));
+                Matrix4d view = ViewOf(form);
+                Assert.All(new[] { view.Row0, view.Row1, view.Row2, view.Row3 }.SelectMany(r => new[] { r.X, r.Y, r.Z, r.W }),
+                           d => Assert.False(double.IsNaN(d) || double.IsInfinity(d)));
             });
         }
 
@@ -263,7 +410,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DrawPoints_EntersUserPoint_RefusesBadCoordinate_AndErasesPickedPoint()
+        public void DrawPoints_EntersUserPoints_RefusesBadCoordinate_AndErasesThePointsPickedOnScreen()
         {
             var form = Viewer();
             int before = GlobalVars.VarsList.vertName.Length;
@@ -273,22 +420,31 @@ namespace Tests
                 Menu(form, "pointsToolStripMenuItem").PerformClick();
                 points = form.OwnedForms.OfType<Viewer3D.frmDrawPoints>().Single();
             });
-            var shown = Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("up1, 1, 2, 3"));
+            var shown = Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("up1, 30, -40, 20"));
             Assert.Contains("NAME, X, Y, Z", shown.Single());
             string name = GlobalVars.VarsList.UserPointPrefixChar + "UP1";
             Assert.Equal(new[] { name }, GlobalVars.VarsList.UserPointsVertName);
             Assert.Equal(name, GlobalVars.VarsList.vertName.Last());
-            Assert.Equal(new Vector3d(1, 2, 3), GlobalVars.VarsList.vertCoord.Last());
+            Assert.Equal(new Vector3d(30, -40, 20), GlobalVars.VarsList.vertCoord.Last());
             Assert.Equal(1, GlobalVars.VarsList.vertShowPtName.Last());
 
             shown = Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("up2, one, 2, 3"), Ui.Ok);
             Assert.StartsWith("User Point entry not understood", shown.Last());
             Assert.Equal(before + 1, GlobalVars.VarsList.vertName.Length);
 
+            // a second point whose name begins the first one's
+            Ui.Answering(() => Ui.Click(points, "btnAddPoint"), Ui.Type("up, -50, 60, 10"));
             Ui.Run(() =>
             {
-                // as the pick code lists a picked user point
-                points.clbPickedErasePts.Items.Add(name + ", 1, 2, 3", CheckState.Checked);
+                Ui.Answer(() =>
+                {
+                    Ui.Click(points, "btnPick");
+                    Mouse(MouseButtons.Left, PixelOf(form, new Vector3d(30, -40, 20)), PixelOf(form, new Vector3d(30, -40, 20)));
+                    Mouse(MouseButtons.Left, PixelOf(form, new Vector3d(-50, 60, 10)), PixelOf(form, new Vector3d(-50, 60, 10)));
+                });
+                // each picked point is listed once, and picking one leaves the other's entry
+                Assert.Equal(new[] { name + ",", GlobalVars.VarsList.UserPointPrefixChar + "UP," },
+                             points.clbPickedErasePts.CheckedItems.Cast<string>().Select(s => s.Substring(0, s.IndexOf(',') + 1)));
                 Ui.Click(points, "btnErase");
                 Assert.Empty(GlobalVars.VarsList.UserPointsVertName);
                 Assert.Equal(before, GlobalVars.VarsList.vertName.Length);
@@ -350,13 +506,44 @@ namespace Tests
         }
 
         [Fact]
-        public void Vectors_DecimalPlacesSetTheStatsFormat_AndNOfMaxMagnitudeHidesTheShorter()
+        public void Screenshot_F12_SavesTheDrawingAsBmp_UnderTheChosenName()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp");
+            File.Delete(file);
+            string[] output = RunViewer(nameof(ScreenshotStep), null, "A1,1,2,3", "A2,4,5,6");
+            Assert.Contains(output, l => l.StartsWith("SHOT Screen Saved per:") && l.Contains("chosen screen.bmp"));
+            byte[] bmp = File.ReadAllBytes(file);
+            Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(bmp, 0, 2));
+            // the image is the screen window's drawing area, no more
+            Assert.Contains("SIZE " + BitConverter.ToInt32(bmp, 18) + " " + Math.Abs(BitConverter.ToInt32(bmp, 22)), output);
+        }
+
+        /// <summary>Run by the Harness in the viewer: F12 on the screen window, saved under another name.</summary>
+        internal static void ScreenshotStep(Form form)
+        {
+            var screen = Viewer3Dcontrol.Form1.theFrmScreen;
+            screen.Activate();
+            for (int i = 0; i < 100 && Form.ActiveForm != screen; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Console.WriteLine("SIZE " + screen.ClientSize.Width + " " + screen.ClientSize.Height);
+            var shown = Ui.Answer(() => Raise("OnKeyUp", new KeyEventArgs(Keys.F12)),
+                                  Ui.PickFile(Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp")), Ui.Ok);
+            foreach (string text in shown)
+                Console.WriteLine("SHOT " + text.Replace("\r", " ").Replace("\n", " "));
+        }
+
+        [Fact]
+        public void Vectors_DecimalPlacesSetTheStatsFormat_NoOptionHidesAll_AndNOfMaxMagnitudeHidesTheShorter()
         {
             string[] output = RunViewer(nameof(VectorOptionsStep), null,
                 "A1,1,2,3",
                 "<|VECTOR|>,0,0,0,3,4,0,5",
                 "<|VECTOR|>,0,0,1,3,4,13,13",
                 "<|VECTOR|>,1,1,1,2,1,1,1");
+            Assert.Contains("SHOWN 0", output);
             Assert.Contains("MAX 13.0", output);
             Assert.Equal(new[] { "VEC 0 0 -1 3 4 -13 13" }, output.Where(l => l.StartsWith("VEC ")));
         }
@@ -364,7 +551,17 @@ namespace Tests
         /// <summary>Run by the Harness in the viewer: one decimal place, then show 1 vector of max magnitude.</summary>
         internal static void VectorOptionsStep(Form form)
         {
+            // text that is no number keeps the present setting
+            Click(form, "decimalPlacesToolStripMenuItem", Ui.Type("one"), Ui.Ok);
             Click(form, "decimalPlacesToolStripMenuItem", Ui.Type("1"), Ui.Ok);
+            // OK with no option checked hides every vector
+            Click(form, "optionsToolStripMenuItem", f =>
+            {
+                foreach (CheckBox option in Ui.All(f).OfType<CheckBox>())
+                    option.Checked = false;
+                Ui.Click(f, "btnOK");
+            });
+            Console.WriteLine("SHOWN " + GlobalVars.VarsList.intVectShow.Count(s => s == 1));
             Click(form, "optionsToolStripMenuItem", f =>
             {
                 Application.DoEvents();

@@ -218,10 +218,8 @@ namespace Analysis
             Analysis aaAnalysis = new Analysis();
             aaAnalysis.ProjectPtOnPlane(ref LhRhFactor, ref Ap, ref Bp, ref Cp, ref Xonplane, ref Yonplane, ref Zonplane, ref vec.X, ref vec.Y, ref vec.Z, ref prXint, ref prYint, ref prZint);
 
-            // The marker is compared as a float literal, while the outputs hold the double
-            // 9191.1919; the two differ, so this test is not met by the marker, and vec is
-            // overwritten with it when the projection fails.
-            if (!(prXint == 9191.1919f && prYint == 9191.1919f && prZint == 9191.1919f))
+            // vec is left as it was when the projection fails and the outputs keep the marker.
+            if (!(prXint == 9191.1919 && prYint == 9191.1919 && prZint == 9191.1919))
             {
                 vec.X = prXint;
                 vec.Y = prYint;
@@ -367,9 +365,8 @@ namespace Analysis
         }
 
         /// <summary>
-        /// Inverse of the pixel-to-centred mapping: X gets +width/2, Y is negated. The Y offset
-        /// also adds aScreenY, so with m22 = -1 the Y terms cancel and WinY is always height/2 for
-        /// integer input; the int casts truncate toward zero.
+        /// Inverse of the pixel-to-centred mapping: X gets +width/2, Y is negated and gets
+        /// +height/2; the int casts truncate toward zero.
         /// </summary>
         public void OpenGLScrnCoordToWindowsScrnCoord(ref int aScreenX, ref int aScreenY, ref int aScreenZ, ref int aWidth, ref int aHeight, ref int WinX, ref int WinY, ref int WinZ)
         {
@@ -378,7 +375,7 @@ namespace Analysis
             double aRadialRotationAngle3 = 0.0; //Starting angle rotation of the Screen
 
             double om12 = aWidth / 2.0;
-            double om13 = (aHeight / 2.0) + aScreenY;
+            double om13 = aHeight / 2.0;
             double om14 = 0.0;
 
             double m11 = Math.Cos(aRadialRotationAngle2) * Math.Cos(aRadialRotationAngle3);
@@ -435,8 +432,7 @@ namespace Analysis
                 double Clin = vNormal.Z;
 
                 // GetUpperBound gives the last index, so the loops use <= ; an empty array gives
-                // -1 and no iterations, leaving MinDist at 1919.9191 and vec at the origin with W
-                // = 1.
+                // -1 and no iterations, leaving MinDist at 1919.9191, which fails below.
                 int aMaxScreenDistance = vertices.GetUpperBound(0);
 
                 for (long i = 0; i <= aMaxScreenDistance; i++)
@@ -455,10 +451,9 @@ namespace Analysis
                     {
                         Dist1PointToLine(ref vertices[i].X, ref vertices[i].Y, ref vertices[i].Z, ref Alin, ref Blin, ref Clin, ref vec.X, ref vec.Y, ref vec.Z, ref DistanceFromLine, ref aStatus);
 
-                        // The minimum is seeded only from index 0; if vertex 0 is hidden, later
-                        // vertices are compared against the 1919.9191 start value instead, so any
-                        // farther than that are never picked.
-                        if (i == 0)        //Initialize Min with first b/c you cant compare 2
+                        // The minimum is seeded from the first vertex not hidden, which still
+                        // holds the 1919.9191 start value.
+                        if (MinDist == 1919.9191)        //Initialize Min with first b/c you cant compare 2
                         {
                             if (aStatus != 0)
                             {
@@ -482,9 +477,10 @@ namespace Analysis
                 }
 
                 // Dist1PointToLine returns -1919.9191 with status 86 for a zero direction, so a
-                // negative MinDist also means failure.
-                if (aStatus == 86 || MinDist < 0)
+                // negative MinDist also means failure, as does a start value no vertex replaced.
+                if (aStatus == 86 || MinDist < 0 || MinDist == 1919.9191)
                 {
+                    aStatus = 86;
                     MinDist = -86;
                     PtNo = -1;
 
@@ -959,14 +955,17 @@ namespace Analysis
         /// <summary>
         /// Builds a rotation whose third row is vDirection and two perpendicular rows from crosses
         /// with Z, then converts it to a quaternion using the trace formula W = sqrt(1+trace)/2, X
-        /// = (M32-M23)/4W and so on. vDirection parallel to Z makes both crosses zero. A zero W is
-        /// replaced with 1 only to avoid dividing by zero.
+        /// = (M32-M23)/4W and so on. The rows are unit length; for vDirection parallel to Z the
+        /// first perpendicular is crossed with Y instead. A zero W is replaced with 1 only to avoid
+        /// dividing by zero.
         /// </summary>
         public void GenRotsFromDirVector(Vector3d vDirection, out Quaterniond qrot)
         {
             //Generate arbitrary perpendicular to vDirection vector
-            Vector3d vCross = new Vector3d(0, 0, 1);
+            vDirection.Normalize();
+            Vector3d vCross = (vDirection.X == 0 && vDirection.Y == 0) ? new Vector3d(0, 1, 0) : new Vector3d(0, 0, 1);
             Vector3d Vx = Vector3d.Cross(vCross, vDirection);
+            Vx.Normalize();
             vCross = Vector3d.Cross(vDirection, Vx);
 
             Matrix4d mRot = new Matrix4d(Vx.X, Vx.Y, Vx.Z, 0, vCross.X, vCross.Y, vCross.Z, 0, vDirection.X, vDirection.Y, vDirection.Z, 0, 0, 0, 0, 1);

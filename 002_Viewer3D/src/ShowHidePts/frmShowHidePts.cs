@@ -106,8 +106,9 @@ namespace ShowHidePts
                 btnContinue.Enabled = false;
 				lblESC.Visible = true;
 				// Lets the disabled button and the Esc hint repaint before the long loops hold the
-				// UI thread.
+				// UI thread. An Esc pressed before this run does not cancel it.
 				Application.DoEvents();
+				if (GlobalVars.VarsList.aPressedKey == "ESC") GlobalVars.VarsList.aPressedKey = "";
 
 			    string aBuildMethod = "";
 
@@ -748,6 +749,8 @@ namespace ShowHidePts
 					    // narrowing is put back. So the "nothing remaining" message below only
 					    // shows when that list was already empty.
 					    PreservePreviousIfDensity(ref aObjectNamesAll, aBuildMethod, aAction, aObjectType);
+					    // Esc inside the narrowing has already told the user and ended the run.
+					    if (!lblESC.Visible) return;
 
 					    if (aObjectNamesAll.GetLength(0) <= 0)
 					    {
@@ -1216,7 +1219,7 @@ namespace ShowHidePts
 									    {
 										    if (rbPointPixels.Checked)
 										    {
-											    if (aObjectType1 != "Unpicked" || aObjectType1 != "UnNamed")
+											    if (aObjectType1 == "Unpicked")
 											    {
 												    GlobalVars.VarsList.vertColor[iO1] = GlobalVars.VarsList.vertClearColor;
 												    GlobalVars.VarsList.vertShowPtName[iO1] = 0;
@@ -1807,8 +1810,8 @@ namespace ShowHidePts
 							}
 						}
 
-						// Esc leaves only this method. The list is returned as it stands and the
-						// caller carries on.
+						// Esc leaves this method with the list as it stands; the run is ended, and
+						// the caller sees that and stops.
 						if (GlobalVars.VarsList.aPressedKey == "ESC")
 						{
 							GlobalVars.VarsList.aPressedKey = "";
@@ -2497,7 +2500,9 @@ namespace ShowHidePts
             if (aF1.ShowDialog(this) == DialogResult.OK)
 			{
 				sInput = aF1.txtInputBox.Text.Trim();
-				if (sInput.EndsWith("%"))
+				// A percentage that is not a number is left as typed, so the conversion below
+				// fails and sets the marker.
+				if (sInput.EndsWith("%") && double.TryParse(sInput.Replace("%", "").Replace("-", ""), out _))
 				{
 					// The percentage is taken against the entries passed in, which are already
 					// narrowed by area, selection and Add, not against every point.

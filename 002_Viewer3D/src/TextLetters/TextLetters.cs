@@ -52,8 +52,8 @@ namespace TextLetters
                 // as two halves, and each half falls to the default glyph.
                 string UC = strText.Substring(i, 1);
                 // Lowercase input is drawn with the uppercase glyphs, because only uppercase
-                // letter cases exist below.
-                UC = UC.ToUpper();
+                // letter cases exist below; the mapping is the same in every culture.
+                UC = UC.ToUpperInvariant();
 
                 // The first character sits at aBaseCoord; each later one starts CS further along
                 // X. Example: with CS=2, the third character starts at X+4.
@@ -654,7 +654,7 @@ namespace TextLetters
                         LStart = 20; LRnd = 16;
                         DrawTextLine(ref LStart, ref LRnd, ref BaseCoord, ref CS, ref OrigBaseCoord, ref Rx, ref Ry, ref Rz);
                         break;
-                    case "''":
+                    case "'":
                         LStart = 10; LRnd = 21;
                         DrawTextLine(ref LStart, ref LRnd, ref BaseCoord, ref CS, ref OrigBaseCoord, ref Rx, ref Ry, ref Rz);
                         break;

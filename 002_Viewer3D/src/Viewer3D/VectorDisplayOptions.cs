@@ -235,7 +235,8 @@ namespace Viewer3D
                 //  243 available; limited to N=236; pbar was going ga-ga at [active] = 236
                 //  !!! or simply use the watch cursor for invisible update;
                 //  10 Nov 2018
-                int totFunctionIterations = 0;
+                // With no option checked only run 1 runs, over every vector.
+                int totFunctionIterations = aTotNoVectors;
 
                 //options selected:
                 //

@@ -247,6 +247,10 @@ namespace Viewer3D
 			} // end of TryBlock
 			catch
 			{
+				MessageBox.Show("Problem encountered drawing the picked points;\n" +
+				"Draw Line procedure terminated.", "Draw Lines:", MessageBoxButtons.OK);
+				btnPick.Enabled = true;
+				btnEraseAll.Enabled = true;
 			} // end of catch
 			//---------------remove duplicates---if any:
 			//----check overall array for duplicate ends;
@@ -283,10 +287,10 @@ namespace Viewer3D
 								// k is even, so k+1 stays in range as long as the stored length is
 								// even, which every write in this form keeps.
 								if (GlobalVars.VarsList.UserLineVertCoord[ku] == PtA | GlobalVars.VarsList.UserLineVertCoord[ku] == PtB) {
-									//----we have a line match
+									//----we have a line match; a pair already marked is not counted again
+									if (GlobalVars.VarsList.UserLineVertCoord[k] != new Vector3d(0,0,0) | GlobalVars.VarsList.UserLineVertCoord[ku] != new Vector3d(0,0,0)) Cntr ++;
 									GlobalVars.VarsList.UserLineVertCoord[k] = new Vector3d(0,0,0);
 									GlobalVars.VarsList.UserLineVertCoord[ku] = new Vector3d(0,0,0);
-									Cntr ++;
 								}
 							} //----end of posn match
 						} //-----end of Fo loop

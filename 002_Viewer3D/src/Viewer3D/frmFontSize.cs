@@ -93,6 +93,7 @@ namespace WorkerFindControl
         {
             FormCollection name_of_formcollection = new FormCollection();
             c = null;
+            f = null;
             Type[] types = System.Reflection.Assembly.GetExecutingAssembly().GetTypes();
             for (int i = 0; i < types.Length; i++)
             {
@@ -104,6 +105,7 @@ namespace WorkerFindControl
                         f = SomeForm;
                         break;
                     }
+                    SomeForm.Dispose();
                 }
             }
             return f;
@@ -112,6 +114,8 @@ namespace WorkerFindControl
         public Control Ctrl(Control f, string name)
         {
             // Depth-first. The recursive call sets field c, and the check after it stops the loop.
+            // A search starts with no control found; the recursion is entered only while c is null.
+            c = null;
             for (int i = 0; i < f.Controls.Count; i++)
             {
                 if (f.Controls[i].Name == name)

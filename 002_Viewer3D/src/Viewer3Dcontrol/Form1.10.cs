@@ -264,10 +264,10 @@ namespace Viewer3Dcontrol
 			if (instInputBox.ShowDialog(this) == DialogResult.OK){
 				aLabel = instInputBox.txtInputBox.Text;
 				aLabel = aLabel.Trim();
-				if (aLabel == "") {aLabel = GlobalVars.VarsList.intVectorDecimalPlcs.ToString();}
+				if (aLabel == "" || !int.TryParse(aLabel, out _)) {aLabel = GlobalVars.VarsList.intVectorDecimalPlcs.ToString();}
 				int iNewSetting = Convert.ToInt32(aLabel);
 				// Entered values are clamped to 0..6, so "9" becomes 6 and "-2" becomes 0. Blank
-				// input keeps the current setting.
+				// or non-numeric input keeps the current setting.
 				if (iNewSetting < 0) {iNewSetting = 0;}
 				if (iNewSetting > 6) {iNewSetting = 6;}
 				DialogResult aResult = MessageBox.Show("Vector Magnitude display will attempt the following format:\n" +

@@ -299,6 +299,8 @@ namespace Viewer3Dcontrol
                string aWarning = "Found " + Convert.ToString(iFoundCounter + iWildcardCounter) + " point(s).\n";
                if (iWildcardCounter > 0)
                { aWarning += "duplicate Finds may exist as result of combination w/ asterisk * spec."; }
+               if (strNotFound.Trim() != "")
+               { aWarning += "\nNot Found Names:  \n" + strNotFound + "\n"; }
                MessageBox.Show(aWarning, "ManualHideNames:", MessageBoxButtons.OK);
             }
          }

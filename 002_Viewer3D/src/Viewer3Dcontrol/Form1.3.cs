@@ -261,7 +261,8 @@ namespace Viewer3Dcontrol
                 for (int i = 0; i < arrIndexMax; i++)
                 {
                     // Colour lookups can fail on per-point arrays shorter than vertCoord; the
-                    // catch falls back to the regular colour so the point is still plotted.
+                    // catch falls back to the regular colour so the point is still plotted, and a
+                    // point with no vertColor entry is not taken as hidden.
                     try
                     {
                         if (GlobalVars.VarsList.vertShowPtName[i] == 1)
@@ -283,7 +284,7 @@ namespace Viewer3Dcontrol
                     {
                         GL.Color3(GlobalVars.VarsList.vertRegularColor);
                     }
-                    if (GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertClearColor) continue;
+                    if (i < GlobalVars.VarsList.vertColor.Length && GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertClearColor) continue;
                     if (GlobalVars.VarsList.vertName[i] == null || GlobalVars.VarsList.vertName[i].Trim() == "") continue;
 
                     GL.Vertex3(GlobalVars.VarsList.vertCoord[i]);
@@ -342,7 +343,7 @@ namespace Viewer3Dcontrol
                                 break;
                         }
 
-                        if (GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertPickColor)
+                        if (i < GlobalVars.VarsList.vertColor.Length && GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertPickColor)
                         {
                             GL.Color3(GlobalVars.VarsList.vertPickColor);
                             // The chosen colour is written back into vertNameColor, and the point

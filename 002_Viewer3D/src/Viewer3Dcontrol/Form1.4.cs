@@ -38,7 +38,7 @@ namespace Viewer3Dcontrol
         {
             try  //// 2015v2.3 general
             {
-                Bitmap bmp = new Bitmap(Form.ActiveForm.Width, Form.ActiveForm.Height);  //<-this causes ACTUAL !!!!!! size != from design size 
+                Bitmap bmp = new Bitmap(Form.ActiveForm.ClientSize.Width, Form.ActiveForm.ClientSize.Height);  //<-this causes ACTUAL !!!!!! size != from design size 
                 // Pixels are written straight into the locked buffer through Scan0, so the lock
                 // mode is WriteOnly and the lock must stay open until ReadPixels returns.
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(Form.ActiveForm.ClientRectangle, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -156,7 +156,7 @@ namespace Viewer3Dcontrol
                 }
                 else   ////if (aScreenSaveConfirm== 0)  else ... 
                 {
-                    bmp.Save(theScreenSaveFile);
+                    bmp.Save(theScreenSaveFile, ImageFormat.Bmp);
                     FileInfo fi = new FileInfo(theScreenSaveFile);
                     aSize = fi.Length;
                     // The size is read before this existence check. A missing file would already
@@ -164,8 +164,8 @@ namespace Viewer3Dcontrol
                     if (System.IO.File.Exists(theScreenSaveFile) == true)
                     {
                         System.Windows.Forms.MessageBox.Show("Screen Saved per: \r\r\r" +
-                                                aDefaultScreenDirectoryFolderPath + "\r\r" +
-                                                screenShotFileName +
+                                                Path.GetDirectoryName(theScreenSaveFile) + "\r\r" +
+                                                Path.GetFileName(theScreenSaveFile) +
                                                 "\r\r(" + Convert.ToString(aSize) + " bytes)",
                                                 "Screen Save;  Confirmation:");
                     }
@@ -175,6 +175,7 @@ namespace Viewer3Dcontrol
                                                         "Screen Save;  Warning:");
                     }
                 }    ////end of .... if (aScreenSaveConfirm== 0) else ...
+                bmp.Dispose();
             }    ////END of try try ///// 2015v2.3 general
             catch (Exception gsE) ///// 2016v4.2 Dotnet 4.5.2 upgrade
             {
@@ -198,8 +199,9 @@ namespace Viewer3Dcontrol
             // hover until another colour is set.
             GlobalVars.VarsList.vertClearColor = Color.Empty;
 
-            // Activated can fire many times, and each time adds another Idle handler, so the
-            // handler may run more than once per idle cycle.
+            // Activated can fire many times; the Idle handler is taken off before it is added, so
+            // it is attached once.
+            Application.Idle -= Application_Idle;
             Application.Idle += new EventHandler(Application_Idle);
             glControl0_Resize(theFrmScreen.glControl0, EventArgs.Empty);
         }
@@ -255,7 +257,7 @@ namespace Viewer3Dcontrol
                 // The radius is the largest distance from the centroid, so every point visited
                 // here lies inside a sphere of radius SphereR around the centroid. The min/max
                 // values above are not used for the radius.
-                for (i = 1; i < GlobalVars.VarsList.intTotalNoPts; ++i)
+                for (i = 0; i < GlobalVars.VarsList.intTotalNoPts; ++i)
                 {
                     aDist = Convert.ToSingle(Math.Sqrt(Math.Pow(GlobalVars.VarsList.vertCoord[i].X - centroid.X, 2)
                                                      + Math.Pow(GlobalVars.VarsList.vertCoord[i].Y - centroid.Y, 2)
@@ -306,11 +308,11 @@ namespace Viewer3Dcontrol
                 sValue = aInputBoxFrm.txtInputBox.Text;
             }
             aInputBoxFrm.Dispose();
-            float fValue = PointSizeIncrement;
+            float fValue = 0;
             try
             {
-                // Only whole numbers are accepted. Text that does not parse keeps the current
-                // increment, and zero or negative values are ignored by the check below.
+                // Only whole numbers are accepted. Text that does not parse, like zero or negative
+                // values, keeps the current increment and is not announced.
                 fValue = Convert.ToInt32(sValue);
             }
             catch
@@ -815,6 +817,8 @@ namespace Viewer3Dcontrol
                     double aray3 = 0.0;
                     if (aray < aray2) { aray3 = aray; }
                     else { aray3 = aray2; }
+                    // A box with neither width nor height gives no factor; the scale is kept.
+                    if (double.IsInfinity(aray3)) { aray3 = 1.0; }
 
                     Matrix4d ra;
                     ra = new Matrix4d();
@@ -918,7 +922,7 @@ namespace Viewer3Dcontrol
                                         if (aMaxTooBig == 0)
                                         {
                                             aGroupMsgPts = aGroupMsgPts + ".... more (" +
-                                                        Convert.ToString(aNoPicked - aNo - 1) +
+                                                        Convert.ToString(aNoPicked - aNo + 1) +
                                                         ") not shown;  Last picked= " + GlobalVars.VarsList.vertName[A_RubberBandFoundPts[aNoPicked]];
                                             aMaxTooBig = 1;
                                         }

@@ -271,19 +271,18 @@ namespace Viewer3Dcontrol
                                     if (aCompResult == 1)
                                     {
 
-                                        // Any earlier list entry starting with this name is
-                                        // removed first, so each point is listed once, as the
-                                        // newest checked entry. The prefix test also matches
-                                        // longer names that begin with aName, and removing inside
-                                        // the forward loop shifts later items down by one.
+                                        // Any earlier list entry for this name ("NAME, x, y, z")
+                                        // is removed first, so each point is listed once, as the
+                                        // newest checked entry. After a removal the same index is
+                                        // looked at again, since later items shift down by one.
                                         for (int i = 0; i <= aDrawPointsForm.clbPickedErasePts.Items.Count - 1; i++)
                                         {
 
-                                            if (aDrawPointsForm.clbPickedErasePts.Items[i].ToString().StartsWith(aName))
+                                            if (aDrawPointsForm.clbPickedErasePts.Items[i].ToString().StartsWith(aName + ","))
                                             {
                                                 aDrawPointsForm.clbPickedErasePts.SetItemCheckState(i, CheckState.Unchecked);
-                                                aDrawPointsForm.clbPickedErasePts.Items[i] = "";
-                                                aDrawPointsForm.clbPickedErasePts.Items.Remove(aDrawPointsForm.clbPickedErasePts.Items[i]);
+                                                aDrawPointsForm.clbPickedErasePts.Items.RemoveAt(i);
+                                                i--;
                                             }
                                         }
 

@@ -240,10 +240,11 @@ namespace Viewer3Dcontrol
           PresentPointer = NewPos;
         }
       }
-      // Both values are set to the index of the last kept slot, not to the count of kept slots.
-      // Example: 3 kept entries give 2 for each.
+      // LastBackPointer is the index of the last kept slot. While the history has room that slot
+      // is the one empty slot kept, so its index is the count of saved views; when it holds a view
+      // (ten saved), the count is one more. Example: 3 saved views give 3 for each.
       GlobalVars.VarsList.LastBackPointer = PresentPointer;
-      GlobalVars.VarsList.TotalSavedScreens = GlobalVars.VarsList.LastBackPointer;
+      GlobalVars.VarsList.TotalSavedScreens = GlobalVars.VarsList.LastBackPointer + CopyAssigned[PresentPointer];
 
       GlobalVars.VarsList.LastCentroid = CopyCentroid;
       GlobalVars.VarsList.LastCentroidOffset = CopyCentroidOffset;
@@ -467,11 +468,10 @@ namespace Viewer3Dcontrol
           if (MessageBox.Show(strText, "Max # of Point NAMES for Display:", MessageBoxButtons.OKCancel) !=
               DialogResult.Cancel)
           {
-            // A value of 2 or more is stored one lower, and 0 or 1 is stored as entered. Example:
-            // 100 stores 99. AssignNamesDensity stops once its count, which starts at 1, goes past
-            // this value.
+            // The value is stored as entered. Example: 100 stores 100. AssignNamesDensity stops
+            // once its count, which starts at 1, goes past this value, so 100 names are shown.
             if ((PoolChange - 1) >= 1)
-              MaxNoPtNamesToDisplay = PoolChange - 1;
+              MaxNoPtNamesToDisplay = PoolChange;
             else
               MaxNoPtNamesToDisplay = PoolChange;
             GlobalVars.VarsList.ConstantRender = 1;
@@ -514,7 +514,9 @@ namespace Viewer3Dcontrol
         // A percentage is turned into an every-Nth-name step. Example: 25% gives 100/25 = 4. A
         // value of 100% or more gives 1, meaning every name. A value below 1/NameCount gives 0,
         // meaning none.
-        if (strRecordNo.EndsWith("%"))
+        // A percentage that is not a number is left as typed, so the conversion below fails
+        // and reports it.
+        if (strRecordNo.EndsWith("%") && double.TryParse(strRecordNo.Replace("%", "").Replace("-", ""), out _))
         {
           int vertNamesCount = GlobalVars.VarsList.vertName.Length;
           strRecordNo = strRecordNo.Replace("%", "");
@@ -792,6 +794,7 @@ namespace Viewer3Dcontrol
       long Un_Hides = 0;
       long Un_Picks = 0;
       List<string> ToProcess = new List<string>();
+      List<int> ToProcessIndex = new List<int>();
 
       // The current centroid, look-at point and matrix are stored in the shared variables before
       // the screen search, which takes no view arguments.
@@ -819,6 +822,7 @@ namespace Viewer3Dcontrol
         if (GlobalVars.VarsList.vertShowPtName[PtsIndex] == 1)
         {
           ToProcess.Add(GlobalVars.VarsList.vertName[PtsIndex].Trim().ToUpper());
+          ToProcessIndex.Add(PtsIndex);
         }
       }
       Array.Resize(ref PtsInView, 0);
@@ -848,10 +852,9 @@ namespace Viewer3Dcontrol
 
           whereUshouldBe = -1;
           FindThisString = pName;
-          // ContainsThisString does a substring match and FindIndex returns the first hit.
-          // Example: "P1" also matches an earlier "P10". Duplicate names always resolve to the
-          // first occurrence.
-          whereUshouldBe = ListAllNames.FindIndex(0, findMethod);
+          // The point is the in-view one found above; its pick entry is the first one with the
+          // same name that is not yet blanked, so duplicate names each clear their own entry.
+          whereUshouldBe = ToProcessIndex[NP];
           if (whereUshouldBe > -1)
           {
             // Only points drawn in the pick colour are un-picked. They go back to the colour
@@ -863,9 +866,10 @@ namespace Viewer3Dcontrol
 
               whereUshouldBe = -1;
               FindThisString = pName;
-              whereUshouldBe = ListAllPicksNames.FindIndex(0, findMethod);
+              whereUshouldBe = ListAllPicksNames.IndexOf(pName);
               if (whereUshouldBe > -1)
               {
+                ListAllPicksNames[whereUshouldBe] = "";
                 // The pick is blanked rather than removed here, so the indices of the four
                 // parallel pick lists stay aligned while searching goes on.
                 GlobalVars.VarsList.pPickedPointsName[whereUshouldBe] = "";

@@ -133,6 +133,7 @@ namespace Viewer3Dcontrol
         // ShowDialog blocks until the pick box closes, so the completion text below appears only
         // afterwards.
         test.ShowDialog(this);
+        test.Dispose();
         lblInfo2.Text = "Text Listing of user [P] [G] Picked points;\nProcedure Complete.";
         //-------------------Add Enhancement For text listing of picked Items!!!
     }

@@ -404,8 +404,9 @@ namespace Viewer3Dcontrol
             catch (Exception eee)
             {
                 // Any failure while building the data is caught here so start-up carries on; the
-                // message is kept only in a local.
+                // user is told of it.
                 string strM = eee.Message;
+                MessageBox.Show("Problem encountered loading the data;\n" + strM, "Viewer3D Data:");
             }
         }
 
@@ -517,20 +518,26 @@ namespace Viewer3Dcontrol
                     if (File.Exists(strFilespec) == true)
                     {
                         StreamReader A2DPMCreader = File.OpenText(strFilespec);
-                        aTempDesktopHeight = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTempDesktopWidth = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTempTop = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTempLeft = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTempScrnHeight = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTempScrnWidth = Convert.ToInt32(A2DPMCreader.ReadLine());
+                        try
+                        {
+                            aTempDesktopHeight = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTempDesktopWidth = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTempTop = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTempLeft = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTempScrnHeight = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTempScrnWidth = Convert.ToInt32(A2DPMCreader.ReadLine());
 
-                        aTemp2Top = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTemp2Left = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTemp2Height = Convert.ToInt32(A2DPMCreader.ReadLine());
-                        aTemp2Width = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTemp2Top = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTemp2Left = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTemp2Height = Convert.ToInt32(A2DPMCreader.ReadLine());
+                            aTemp2Width = Convert.ToInt32(A2DPMCreader.ReadLine());
 
 
-                        A2DPMCreader.Close();
+                        }
+                        finally
+                        {
+                            A2DPMCreader.Close();
+                        }
                         bool badValues = false;
                         // Any saved top or left closer than 5 pixels to the primary screen's edge
                         // counts as bad, so a window cannot be restored off screen or hard against

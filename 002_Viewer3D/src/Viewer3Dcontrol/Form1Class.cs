@@ -846,6 +846,7 @@ namespace Viewer3Dcontrol
             }
             else
             { // perhaps "CANCEL" was the choice; return
+                frmInputBox.Dispose();
                 return;
             }
 
@@ -1338,6 +1339,8 @@ namespace Viewer3Dcontrol
                             {
                                 strMsg2 += "duplicate Finds may exist as result of combination w/ asterisk * spec.";
                             }
+                            if (remainingpts.Trim() != "")
+                            { strMsg2 += "\nNot Found Names:  \n" + remainingpts + "\n"; }
 
                             MessageBox.Show(strMsg2, "ShowNameManual:", MessageBoxButtons.OK);
                         }

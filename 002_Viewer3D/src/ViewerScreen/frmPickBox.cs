@@ -116,6 +116,9 @@ namespace ViewerScreen
                         iMmh = 1;
                     }
                     this.vsb50K.LargeChange = iMmh;
+                    // A user can scroll only to Maximum - LargeChange + 1, so the last page is
+                    // reached by raising Maximum by LargeChange - 1.
+                    this.vsb50K.Maximum += iMmh - 1;
 
                     this.vsb50K.Value = 1;
                     this.lblPageNo.Text = "1";
