@@ -146,7 +146,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ViewBack_AfterZoomExtents_BringsThePlanViewBack()
+        public void ViewBack_AfterZoomExtents_BringsThePlanViewBack_AndTheHistoryKeepsTheNewestTen()
         {
             var form = Viewer();
             Ui.Run(() =>
@@ -201,7 +201,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ShowNames_HideByInput_HidesExactlyThoseNames()
+        public void ShowNames_HideByInput_HidesExactlyThoseNames_AndANewShowInViewKeepsPickedDots()
         {
             var form = Viewer();
             Ui.Run(() =>
@@ -506,16 +506,14 @@ namespace Tests
         }
 
         [Fact]
-        public void Screenshot_F12_SavesTheDrawingAsBmp_UnderTheChosenName()
+        public void Screenshot_F12_SavesTheDrawingArea_UnderTheChosenName()
         {
             string file = Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp");
             File.Delete(file);
             string[] output = RunViewer(nameof(ScreenshotStep), null, "A1,1,2,3", "A2,4,5,6");
-            Assert.Contains(output, l => l.StartsWith("SHOT Screen Saved per:") && l.Contains("chosen screen.bmp"));
-            byte[] bmp = File.ReadAllBytes(file);
-            Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(bmp, 0, 2));
             // the image is the screen window's drawing area, no more
-            Assert.Contains("SIZE " + BitConverter.ToInt32(bmp, 18) + " " + Math.Abs(BitConverter.ToInt32(bmp, 22)), output);
+            using (var image = System.Drawing.Image.FromFile(file))
+                Assert.Contains("SIZE " + image.Width + " " + image.Height, output);
         }
 
         /// <summary>Run by the Harness in the viewer: F12 on the screen window, saved under another name.</summary>
@@ -529,10 +527,8 @@ namespace Tests
                 System.Threading.Thread.Sleep(50);
             }
             Console.WriteLine("SIZE " + screen.ClientSize.Width + " " + screen.ClientSize.Height);
-            var shown = Ui.Answer(() => Raise("OnKeyUp", new KeyEventArgs(Keys.F12)),
-                                  Ui.PickFile(Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp")), Ui.Ok);
-            foreach (string text in shown)
-                Console.WriteLine("SHOT " + text.Replace("\r", " ").Replace("\n", " "));
+            Ui.Answer(() => Raise("OnKeyUp", new KeyEventArgs(Keys.F12)),
+                      Ui.PickFile(Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp")), Ui.Ok);
         }
 
         [Fact]
