@@ -829,13 +829,8 @@ namespace Viewer3Dcontrol
       Array.Resize(ref PtsInView, 0);
 
 
-      List<string> ListAllNames
-        = new List<string>(GlobalVars.VarsList.vertName.Length);
-      ListAllNames = GlobalVars.VarsList.vertName.ToList();
-      // Names are compared trimmed and in upper case, so the match ignores case and surrounding
-      // spaces.
-      ListAllNames = ListAllNames.ConvertAll(d => d.Trim().ToUpper());
-
+      // Pick names are compared trimmed and in upper case, like the names in ToProcess, so the
+      // match ignores case and surrounding spaces.
       List<string> ListAllPicksNames
         = new List<string>(GlobalVars.VarsList.pPickedPointsName.Count);
       for (int a2 = 0; a2 <= (GlobalVars.VarsList.pPickedPointsName.Count - 1); a2++)
@@ -851,7 +846,6 @@ namespace Viewer3Dcontrol
           string pName = ToProcess[NP];
 
           whereUshouldBe = -1;
-          FindThisString = pName;
           // The point is the in-view one found above; its pick entry is the first one with the
           // same name that is not yet blanked, so duplicate names each clear their own entry.
           whereUshouldBe = ToProcessIndex[NP];
@@ -865,7 +859,6 @@ namespace Viewer3Dcontrol
                 GlobalVars.VarsList.vertColor1[whereUshouldBe];
 
               whereUshouldBe = -1;
-              FindThisString = pName;
               whereUshouldBe = ListAllPicksNames.IndexOf(pName);
               if (whereUshouldBe > -1)
               {
@@ -916,7 +909,6 @@ namespace Viewer3Dcontrol
       }
 
       ListAllPicksNames.Clear();
-      ListAllNames.Clear();
       ToProcess.Clear();
 
       string strText = "";
