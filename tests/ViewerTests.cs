@@ -505,14 +505,16 @@ namespace Tests
             Assert.Contains(output, l => l.StartsWith("MSG ") && l.Contains("1 records contain UnExpected or Blank Format"));
         }
 
+        /// <summary>The name the user chooses in the screenshot's save dialog.</summary>
+        private static readonly string ScreenshotFile = Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp");
+
         [Fact]
         public void Screenshot_F12_SavesTheDrawingArea_UnderTheChosenName()
         {
-            string file = Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp");
-            File.Delete(file);
+            File.Delete(ScreenshotFile);
             string[] output = RunViewer(nameof(ScreenshotStep), null, "A1,1,2,3", "A2,4,5,6");
             // the image is the screen window's drawing area, no more
-            using (var image = System.Drawing.Image.FromFile(file))
+            using (var image = System.Drawing.Image.FromFile(ScreenshotFile))
                 Assert.Contains("SIZE " + image.Width + " " + image.Height, output);
         }
 
@@ -528,7 +530,7 @@ namespace Tests
             }
             Console.WriteLine("SIZE " + screen.ClientSize.Width + " " + screen.ClientSize.Height);
             Ui.Answer(() => Raise("OnKeyUp", new KeyEventArgs(Keys.F12)),
-                      Ui.PickFile(Path.Combine(Path.GetTempPath(), "viewer tests", "chosen screen.bmp")), Ui.Ok);
+                      Ui.PickFile(ScreenshotFile), Ui.Ok);
         }
 
         [Fact]
