@@ -35,6 +35,13 @@ namespace OpenTK
             context.SwapBuffers();
         }
 
+        /// <summary>Arrow keys reach KeyDown, as on a drawing surface, instead of moving the focus.</summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            return (key >= Keys.Left && key <= Keys.Down) || base.IsInputKey(keyData);
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");

@@ -236,7 +236,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PickFromList_PicksTheChosenNames_PropertiesListThem_AndResetAllClearsThem()
+        public void PickFromList_PicksTheChosenNames_PropertiesListThem_ResetAllClearsThem_AndALongListReachesItsLastPage()
         {
             var form = Viewer();
             Ui.Run(() =>
@@ -256,6 +256,15 @@ namespace Tests
                 Assert.StartsWith("2 'Re-Set Picks' found;", shown.Single());
                 Assert.Empty(GlobalVars.VarsList.pPickedPointsName);
                 Assert.DoesNotContain(GlobalVars.VarsList.vertPickColor, GlobalVars.VarsList.vertColor);
+
+                // a list of 16 pages: the scroll bar reaches the last, which holds the last record
+                var box = new ViewerScreen.frmPickBox { ListBoxRecord = Enumerable.Range(0, 800000).Select(i => i.ToString()).ToArray(), PickedListBoxRecord = new string[0] };
+                box.Show();
+                var bar = (VScrollBar)box.Controls.Find("vsb50K", true)[0];
+                bar.Value = bar.Maximum - bar.LargeChange + 1;
+                Ui.Click(box, "btnLoad50K");
+                Assert.Equal("799999", box.listBox1.Items.Cast<string>().Last());
+                box.Dispose();
             });
         }
 

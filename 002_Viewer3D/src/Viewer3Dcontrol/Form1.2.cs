@@ -119,7 +119,7 @@ namespace Viewer3Dcontrol
                     System.Threading.Thread.Sleep(3);
                     DateTime ThisDateTime = System.DateTime.Now;
                     //one way to look at the timer: 1000 is sec., 1 is .001 sec, so 1000 = sec, 100 = tenth, 10 = hundredth.
-                    if (aLastRender.Millisecond - ThisDateTime.Millisecond < 10)  // closer to 0, the faster it is to exit. 50 gets slow.
+                    if ((aLastRender - ThisDateTime).TotalMilliseconds < 10)  // closer to 0, the faster it is to exit. 50 gets slow.
                     {
                         GlobalVars.VarsList.ConstantRender = 0;
                         aLastRender = ThisDateTime;
@@ -303,6 +303,9 @@ namespace Viewer3Dcontrol
                 #endregion Keys
             }
 
+            // Arrow keys give no KeyPress character; their key codes (37..40) go to the pan there.
+            if (e.KeyCode >= System.Windows.Forms.Keys.Left && e.KeyCode <= System.Windows.Forms.Keys.Down)
+                glControl0_KeyPress(this, new System.Windows.Forms.KeyPressEventArgs((char)e.KeyCode));
         }
 
 

@@ -36,9 +36,10 @@ namespace Viewer3Dcontrol
         /// </summary>
         private void GrabScreenshot()
         {
+            Bitmap bmp = null;
             try  //// 2015v2.3 general
             {
-                Bitmap bmp = new Bitmap(Form.ActiveForm.ClientSize.Width, Form.ActiveForm.ClientSize.Height);  //<-this causes ACTUAL !!!!!! size != from design size 
+                bmp = new Bitmap(Form.ActiveForm.ClientSize.Width, Form.ActiveForm.ClientSize.Height);  //<-this causes ACTUAL !!!!!! size != from design size 
                 // Pixels are written straight into the locked buffer through Scan0, so the lock
                 // mode is WriteOnly and the lock must stay open until ReadPixels returns.
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(Form.ActiveForm.ClientRectangle, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -175,12 +176,15 @@ namespace Viewer3Dcontrol
                                                         "Screen Save;  Warning:");
                     }
                 }    ////end of .... if (aScreenSaveConfirm== 0) else ...
-                bmp.Dispose();
             }    ////END of try try ///// 2015v2.3 general
             catch (Exception gsE) ///// 2016v4.2 Dotnet 4.5.2 upgrade
             {
                 System.Windows.Forms.MessageBox.Show("Screen Save NOT SUCCESSFUL or Demo mode: \n" + gsE.Message,
                                                      "Screen Save;  Warning:");
+            }
+            finally
+            {
+                if (bmp != null) bmp.Dispose();
             }
         }     ////END of .... private void GrabScreenshot()
 

@@ -660,17 +660,17 @@ namespace Viewer3Dcontrol
                         aDirection = "rt";
                     }
                     break;
-                case (char)38:    //ctrl + up arrow is '&'
-                    aDirection = "up";
+                case (char)38:    //up arrow's key code, handed on by KeyDown; typed '&' is not
+                    if (sender == this) aDirection = "up";
                     break;
-                case (char)40:    //ctrl + dn arrow is '('
-                    aDirection = "dn";
+                case (char)40:    //dn arrow's key code, handed on by KeyDown; typed '(' is not
+                    if (sender == this) aDirection = "dn";
                     break;
-                case (char)37:    //ctrl + left arrow is '%'
-                    aDirection = "lf";
+                case (char)37:    //left arrow's key code, handed on by KeyDown; typed '%' is not
+                    if (sender == this) aDirection = "lf";
                     break;
-                case (char)39:    //ctrl + right arrow is "'"
-                    aDirection = "rt";
+                case (char)39:    //right arrow's key code, handed on by KeyDown; typed "'" is not
+                    if (sender == this) aDirection = "rt";
                     break;
             }
             //
