@@ -951,8 +951,8 @@ namespace ShowHidePts
 						    intTemp = 0;
 						    for (; intTemp <= forEndVar13; intTemp++)
 						    {
-							    string WithEventBlock_7 = aObjectNamesAll[intTemp];
-							    aPickedObjectNames = WithEventBlock_7.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[intTemp];
+							    aPickedObjectNames = aNameRecord.Split(",".ToCharArray());
 							    if (aPickedObjectNames.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aPickedObjectNames[0]);
@@ -962,7 +962,7 @@ namespace ShowHidePts
 									    if (GlobalVars.VarsList.vertColor[intDataIndex] == GlobalVars.VarsList.vertPickColor)
 									    {
 										    intDataIndexMax = intDataIndexMax + 1;
-										    aPickedObjectNamesTemp.Add(WithEventBlock_7);
+										    aPickedObjectNamesTemp.Add(aNameRecord);
 									    }
 								    }
 							    }
@@ -1020,8 +1020,8 @@ namespace ShowHidePts
 						    for (; intTemp <= forEndVar14; intTemp++)
 						    {
 							    pbrProgress.Value = Convert.ToInt32(Convert.ToDouble(intTemp) / intIndex1 * 100);
-							    string WithEventBlock_8 = aObjectNamesAll[intTemp];
-							    aPickedObjectNames = WithEventBlock_8.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[intTemp];
+							    aPickedObjectNames = aNameRecord.Split(",".ToCharArray());
 							    if (aPickedObjectNames.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aPickedObjectNames[0]);
@@ -1030,7 +1030,7 @@ namespace ShowHidePts
 									    if (GlobalVars.VarsList.vertShowPtName[intDataIndex] == 1)
 									    {
 										    intDataIndexMax = intDataIndexMax + 1;
-										    aPickedObjectNamesTemp.Add(WithEventBlock_8);
+										    aPickedObjectNamesTemp.Add(aNameRecord);
 									    }
 								    }
 							    }
@@ -1066,8 +1066,8 @@ namespace ShowHidePts
 					    aPickedObjectNamesTemp = new List<string>(0);
 					    for (int intJJj1 = 0; intJJj1 <= aObjectNamesAll.GetUpperBound(0); intJJj1++)
 					    {
-						    string WithEventBlock_9 = aObjectNamesAll[intJJj1];
-						    aPickedObjectNames = WithEventBlock_9.Split(",".ToCharArray());
+						    string aNameRecord = aObjectNamesAll[intJJj1];
+						    aPickedObjectNames = aNameRecord.Split(",".ToCharArray());
 						    if (aPickedObjectNames.Length == 2)
 						    {
 							    intDataIndex = Convert.ToInt32(aPickedObjectNames[0]);
@@ -1075,7 +1075,7 @@ namespace ShowHidePts
 								    if (GlobalVars.VarsList.vertColor[intDataIndex] != GlobalVars.VarsList.vertPickColor)
 								    {
 									    intDataIndexMax = intDataIndexMax + 1;
-									    aPickedObjectNamesTemp.Add(WithEventBlock_9);
+									    aPickedObjectNamesTemp.Add(aNameRecord);
 								    }
 							    }
 						    }
@@ -1125,8 +1125,8 @@ namespace ShowHidePts
 					    for (int intTempUn = 0; intTempUn <= intIndex1; intTempUn++)
 					    {
 						    pbrProgress.Value = Convert.ToInt32(Convert.ToDouble(intTempUn) / intIndex1 * 100);
-						    string WithEventBlock_10 = aObjectNamesAll[intTempUn];
-						    aPickedObjectNames = WithEventBlock_10.Split(",".ToCharArray());
+						    string aNameRecord = aObjectNamesAll[intTempUn];
+						    aPickedObjectNames = aNameRecord.Split(",".ToCharArray());
 						    if (aPickedObjectNames.Length == 2)
 						    {
 							    intDataIndex = Convert.ToInt32(aPickedObjectNames[0]);
@@ -1134,7 +1134,7 @@ namespace ShowHidePts
 								    if (GlobalVars.VarsList.vertShowPtName[intDataIndex] == 0)
 								    {
 									    intDataIndexMax = intDataIndexMax + 1;
-									    aPickedObjectNamesTemp.Add(WithEventBlock_10);
+									    aPickedObjectNamesTemp.Add(aNameRecord);
 								    }
 							    }
 						    }
@@ -1211,8 +1211,8 @@ namespace ShowHidePts
 						    {
 							    for (aPI = 0; aPI <= aPickedObjectNameModAll.GetUpperBound(0); aPI++)
 							    {
-								    string WithEventBlock_11 = aPickedObjectNameModAll[aPI];
-								    aVisibility = WithEventBlock_11.Split(",".ToCharArray());
+								    string aNameRecord = aPickedObjectNameModAll[aPI];
+								    aVisibility = aNameRecord.Split(",".ToCharArray());
 								    if (aVisibility.Length == 2)
 								    {
 									    iO1 = Convert.ToInt32(aVisibility[0]);
@@ -1316,8 +1316,8 @@ namespace ShowHidePts
 						    aPickedObjectNamesTemp = new List<string>(0);
 						    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 						    {
-							    string WithEventBlock_12 = aObjectNamesAll[aPI];
-							    aVisibility = WithEventBlock_12.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[aPI];
+							    aVisibility = aNameRecord.Split(",".ToCharArray());
 							    if (aVisibility.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1378,8 +1378,8 @@ namespace ShowHidePts
                             intDataIndex = 0;
 						    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 						    {
-							    string WithEventBlock_13 = aObjectNamesAll[aPI];
-							    aVisibility = WithEventBlock_13.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[aPI];
+							    aVisibility = aNameRecord.Split(",".ToCharArray());
 							    if (aVisibility.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1404,8 +1404,8 @@ namespace ShowHidePts
 					    intDataIndex = 0;
 					    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 					    {
-						    string WithEventBlock_14 = aObjectNamesAll[aPI];
-						    aVisibility = WithEventBlock_14.Split(",".ToCharArray());
+						    string aNameRecord = aObjectNamesAll[aPI];
+						    aVisibility = aNameRecord.Split(",".ToCharArray());
 						    if (aVisibility.Length == 2)
 						    {
 							    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1432,8 +1432,8 @@ namespace ShowHidePts
 					    aPickedObjectNamesTemp = new List<string>(0);
 					    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 					    {
-						    string WithEventBlock_15 = aObjectNamesAll[aPI];
-						    aVisibility = WithEventBlock_15.Split(",".ToCharArray());
+						    string aNameRecord = aObjectNamesAll[aPI];
+						    aVisibility = aNameRecord.Split(",".ToCharArray());
 						    if (aVisibility.Length == 2)
 						    {
 							    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1498,8 +1498,8 @@ namespace ShowHidePts
 						    {
 							    for (aPI = 0; aPI <= aPickedObjectNameModAll.GetUpperBound(0); aPI++)
 							    {
-								    string WithEventBlock_16 = aPickedObjectNameModAll[aPI];
-								    aVisibility = WithEventBlock_16.Split(",".ToCharArray());
+								    string aNameRecord = aPickedObjectNameModAll[aPI];
+								    aVisibility = aNameRecord.Split(",".ToCharArray());
 								    if (aVisibility.Length == 2)
 								    {
 									    iO1 = Convert.ToInt32(aVisibility[0]);
@@ -1638,8 +1638,8 @@ namespace ShowHidePts
 						    intDataIndex = 0;
 						    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 						    {
-							    string WithEventBlock_17 = aObjectNamesAll[aPI];
-							    aVisibility = WithEventBlock_17.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[aPI];
+							    aVisibility = aNameRecord.Split(",".ToCharArray());
 							    if (aVisibility.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1659,8 +1659,8 @@ namespace ShowHidePts
                             intDataIndex = 0;
 						    for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
 						    {
-							    string WithEventBlock_18 = aObjectNamesAll[aPI];
-							    aVisibility = WithEventBlock_18.Split(",".ToCharArray());
+							    string aNameRecord = aObjectNamesAll[aPI];
+							    aVisibility = aNameRecord.Split(",".ToCharArray());
 							    if (aVisibility.Length == 2)
 							    {
 								    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1679,8 +1679,8 @@ namespace ShowHidePts
 							    int forEndVar17 = aObjectNamesAll.GetUpperBound(0);
 							    for (aPI = 0; aPI <= forEndVar17; aPI++)
 							    {
-								    string WithEventBlock_19 = aObjectNamesAll[aPI];
-								    aVisibility = WithEventBlock_19.Split(",".ToCharArray());
+								    string aNameRecord = aObjectNamesAll[aPI];
+								    aVisibility = aNameRecord.Split(",".ToCharArray());
 								    if (aVisibility.Length == 2)
 								    {
 									    intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1703,8 +1703,8 @@ namespace ShowHidePts
                             intDataIndex = 0;
                             for (aPI = 0; aPI <= aObjectNamesAll.GetUpperBound(0); aPI++)
                             {
-                                string WithEventBlock_20 = aObjectNamesAll[aPI];
-                                aVisibility = WithEventBlock_20.Split(",".ToCharArray());
+                                string aNameRecord = aObjectNamesAll[aPI];
+                                aVisibility = aNameRecord.Split(",".ToCharArray());
                                 if (aVisibility.Length == 2)
                                 {
                                     intDataIndex = Convert.ToInt32(aVisibility[0]);
@@ -1849,8 +1849,8 @@ namespace ShowHidePts
 					intInputIndexMax = -1;
 					for (int aI = 0; aI <= selectFromNames.GetUpperBound(0); aI++)
 					{
-						string WithEventBlock_1 = selectFromNames[aI];
-						string[] aOtherNamesSplit = WithEventBlock_1.Split(",".ToCharArray());
+						string aNameRecord = selectFromNames[aI];
+						string[] aOtherNamesSplit = aNameRecord.Split(",".ToCharArray());
 						if (aOtherNamesSplit.Length == 2)
 						{
 							intO1 = Convert.ToInt32(aOtherNamesSplit[0]);
@@ -1858,7 +1858,7 @@ namespace ShowHidePts
 								if (GlobalVars.VarsList.vertNameColor[intO1] != GlobalVars.VarsList.vertClearColor)
 								{
 									intInputIndexMax = intInputIndexMax + 1;
-									aCompare[intInputIndexMax] = WithEventBlock_1;
+									aCompare[intInputIndexMax] = aNameRecord;
 								}
 							}
 						}
@@ -1900,8 +1900,8 @@ namespace ShowHidePts
 					intInputIndexMax = -1;
 					for (int aI = 0; aI <= selectFromNames.GetUpperBound(0); aI++)
 					{
-						string WithEventBlock_2 = selectFromNames[aI];
-						string[] aOtherNamesSplit = WithEventBlock_2.Split(",".ToCharArray());
+						string aNameRecord = selectFromNames[aI];
+						string[] aOtherNamesSplit = aNameRecord.Split(",".ToCharArray());
 						if (aOtherNamesSplit.Length == 2)
 						{
 							intO1 = Convert.ToInt32(aOtherNamesSplit[0]);
@@ -1909,7 +1909,7 @@ namespace ShowHidePts
 								if (GlobalVars.VarsList.vertNameColor[intO1] != GlobalVars.VarsList.vertClearColor || GlobalVars.VarsList.vertColor[intO1] != GlobalVars.VarsList.vertClearColor)
 								{
 									intInputIndexMax = intInputIndexMax + 1;
-									aCompare[intInputIndexMax] = WithEventBlock_2;
+									aCompare[intInputIndexMax] = aNameRecord;
 								}
 							}
 						}
@@ -1957,8 +1957,8 @@ namespace ShowHidePts
 					intInputIndexMax = -1;
 					for (int aI = 0; aI <= selectFromNames.GetUpperBound(0); aI++)
 					{
-						string WithEventBlock_3 = selectFromNames[aI];
-						string[] aOtherNamesSplit = WithEventBlock_3.Split(",".ToCharArray());
+						string aNameRecord = selectFromNames[aI];
+						string[] aOtherNamesSplit = aNameRecord.Split(",".ToCharArray());
 						if (aOtherNamesSplit.Length == 2)
 						{
 							intO1 = Convert.ToInt32(aOtherNamesSplit[0]);
@@ -1966,7 +1966,7 @@ namespace ShowHidePts
 								if (GlobalVars.VarsList.vertColor[intO1] == GlobalVars.VarsList.vertClearColor)
 								{
 									intInputIndexMax = intInputIndexMax + 1;
-									aCompare[intInputIndexMax] = WithEventBlock_3;
+									aCompare[intInputIndexMax] = aNameRecord;
 								}
 							}
 						}
@@ -2008,8 +2008,8 @@ namespace ShowHidePts
 					intInputIndexMax = -1;
 					for (int aI = 0; aI <= selectFromNames.GetUpperBound(0); aI++)
 					{
-						string WithEventBlock_4 = selectFromNames[aI];
-						string[] aOtherNamesSplit = WithEventBlock_4.Split(",".ToCharArray());
+						string aNameRecord = selectFromNames[aI];
+						string[] aOtherNamesSplit = aNameRecord.Split(",".ToCharArray());
 						if (aOtherNamesSplit.Length == 2)
 						{
 							intO1 = Convert.ToInt32(aOtherNamesSplit[0]);
@@ -2017,7 +2017,7 @@ namespace ShowHidePts
 								if (GlobalVars.VarsList.vertNameColor[intO1] == GlobalVars.VarsList.vertClearColor)
 								{
 									intInputIndexMax = intInputIndexMax + 1;
-									aCompare[intInputIndexMax] = WithEventBlock_4;
+									aCompare[intInputIndexMax] = aNameRecord;
 								}
 							}
 						}
@@ -2059,8 +2059,8 @@ namespace ShowHidePts
 					intInputIndexMax = -1;
 					for (int aI = 0; aI <= selectFromNames.GetUpperBound(0); aI++)
 					{
-						string WithEventBlock_5 = selectFromNames[aI];
-						string[] aOtherNamesSplit = WithEventBlock_5.Split(",".ToCharArray());
+						string aNameRecord = selectFromNames[aI];
+						string[] aOtherNamesSplit = aNameRecord.Split(",".ToCharArray());
 						if (aOtherNamesSplit.Length == 2)
 						{
 							intO1 = Convert.ToInt32(aOtherNamesSplit[0]);
@@ -2068,7 +2068,7 @@ namespace ShowHidePts
 								if (GlobalVars.VarsList.vertNameColor[intO1] == GlobalVars.VarsList.vertClearColor || GlobalVars.VarsList.vertColor[intO1] == GlobalVars.VarsList.vertClearColor)
 								{
 									intInputIndexMax = intInputIndexMax + 1;
-									aCompare[intInputIndexMax] = WithEventBlock_5;
+									aCompare[intInputIndexMax] = aNameRecord;
 								}
 							}
 						}

@@ -84,11 +84,8 @@ namespace Viewer3D
 			//---------make sure temp line def array is initialized empty
 			if (GlobalVars.VarsList.TemporaryLineCoord.Length != 0) {
 				//--------------------ZERO Out the array:
-				Vector3d[] TempVar = GlobalVars.VarsList.TemporaryLineCoord;
 				// Resizing to 0 leaves an empty array rather than null in TemporaryLineCoord.
-				Array.Resize(ref TempVar, 0);
-				GlobalVars.VarsList.TemporaryLineCoord = TempVar;
-				TempVar = new Vector3d[0];
+				Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, 0);
 			}
 			BumpViewerScreen();
 
@@ -262,8 +259,7 @@ namespace Viewer3D
 			Cntr = 0;
 			jk = 0;
 			{ //------------------prog control
-				var withBlock = GlobalVars.VarsList.UserLineVertCoord;
-				int MaxLines = withBlock.GetLength(0);
+				int MaxLines = GlobalVars.VarsList.UserLineVertCoord.GetLength(0);
 				// Entries are read as pairs (j, j+1) with j even, each pair one line. Every line
 				// is compared with each later pair in either order, so pq and a later qp count as
 				// one line; the later copy is marked and the earlier kept.
@@ -310,10 +306,7 @@ namespace Viewer3D
 			//---------make sure templine definition is initialized empty
 			if (GlobalVars.VarsList.TemporaryLineCoord.Length != 0) {
 				//--------------------ZERO Out the array:
-				Vector3d[] TempVar = GlobalVars.VarsList.TemporaryLineCoord;
-				Array.Resize(ref TempVar, 0);
-				GlobalVars.VarsList.TemporaryLineCoord = TempVar;
-				TempVar = new Vector3d[0];
+				Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, 0);
 			}
 
 			//---------------------------------
@@ -392,10 +385,7 @@ namespace Viewer3D
 			//---------make sure templine definition is initialized empty
 			if (GlobalVars.VarsList.TemporaryLineCoord.Length != 0) {
 				//--------------------ZERO Out the array:
-				Vector3d[] TempVar = GlobalVars.VarsList.TemporaryLineCoord;
-				Array.Resize(ref TempVar, 0);
-				GlobalVars.VarsList.TemporaryLineCoord = TempVar;
-				TempVar = new Vector3d[0];
+				Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, 0);
 			}
 		}
 
@@ -432,10 +422,7 @@ namespace Viewer3D
 				//---------make sure templine definition is initialized empty
 				if (GlobalVars.VarsList.TemporaryLineCoord.Length != 0) {
 					//--------------------ZERO Out the array:
-					Vector3d[] TempVar = GlobalVars.VarsList.TemporaryLineCoord;
-					Array.Resize(ref TempVar, 0);
-					GlobalVars.VarsList.TemporaryLineCoord = TempVar;
-					TempVar = new Vector3d[0];
+					Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, 0);
 				}
 				BumpViewerScreen();
 
@@ -738,10 +725,7 @@ namespace Viewer3D
 				//---------make sure templine definition is initialized empty
 				if (GlobalVars.VarsList.TemporaryLineCoord.Length != 0) {
 					//--------------------ZERO Out the array:
-					Vector3d[] TempVar = GlobalVars.VarsList.TemporaryLineCoord;
-					Array.Resize(ref TempVar, 0);
-					GlobalVars.VarsList.TemporaryLineCoord = TempVar;
-					TempVar = new Vector3d[0];
+					Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, 0);
 				}
 
 				//--------restore Vert colors:

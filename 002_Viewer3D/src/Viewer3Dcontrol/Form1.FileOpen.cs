@@ -238,7 +238,7 @@ namespace Viewer3Dcontrol
                     {
                         case "LH":
                             {
-                                string withBlock8 =
+                                string strConfirmLH =
                                     "Please Confirm the to-be-opened File\'s HAND:\n" +
                                    "\n" +
                                    "your in-coming Coordinate System  HAND  is:\n" +
@@ -249,14 +249,14 @@ namespace Viewer3Dcontrol
                                 // OnOffEvents is set to "OFF" while the modal box is open and back
                                 // to "ON" on every path out of it.
                                 OnOffEvents = "OFF";
-                                var answer20 =
-                                    MessageBox.Show(withBlock8, "HAND Confirmation:", MessageBoxButtons.YesNo,
+                                var aHandAnswer =
+                                    MessageBox.Show(strConfirmLH, "HAND Confirmation:", MessageBoxButtons.YesNo,
                                         MessageBoxIcon.Question,
                                         MessageBoxDefaultButton.Button2);
                                 Application.DoEvents();
                                 OnOffEvents = "ON";
                                 // The default button is No, so pressing Enter cancels the open.
-                                if (answer20 == DialogResult.No)
+                                if (aHandAnswer == DialogResult.No)
                                 {
                                     Text = "Viewer3D  Control:";
                                     theFrmScreen.Text = "Viewer3D Screen:";
@@ -272,7 +272,7 @@ namespace Viewer3Dcontrol
 
                         case "RH":
                             {
-                                string withBlock9 =
+                                string strConfirmRH =
                                     "Please Confirm the to-be-opened File\'s HAND:\n" +
                                    "\n" +
                                    "your in-coming Coordinate System  HAND  is:\n" +
@@ -281,13 +281,13 @@ namespace Viewer3Dcontrol
                                    "       RIGHT     hand\n" +
                                    "\n";
                                 OnOffEvents = "OFF";
-                                var answer20 =
-                                    MessageBox.Show(withBlock9, "HAND Confirmation:", MessageBoxButtons.YesNo,
+                                var aHandAnswer =
+                                    MessageBox.Show(strConfirmRH, "HAND Confirmation:", MessageBoxButtons.YesNo,
                                         MessageBoxIcon.Question,
                                         MessageBoxDefaultButton.Button2);
                                 OnOffEvents = "ON";
                                 Application.DoEvents();
-                                if (answer20 == DialogResult.No)
+                                if (aHandAnswer == DialogResult.No)
                                 {
                                     Text = "Viewer3D  Control:";
                                     theFrmScreen.Text = "Viewer3D Screen:";
@@ -305,14 +305,14 @@ namespace Viewer3Dcontrol
                         default:
                             {
                                 lblLHRH.Text = "?";
-                                string withBlock7 =
+                                string strHandNotRecognized =
                                     "Designation of Axes Orientation HAND not recognized.\n" +
                                    "\n" +
                                    "Expecting only Two characters:   \"LH\"  -or-   \"RH\"\n" +
                                    "\n" +
                                    "Procedure Terminated.";
                                 OnOffEvents = "OFF";
-                                MessageBox.Show(withBlock7);
+                                MessageBox.Show(strHandNotRecognized);
                                 OnOffEvents = "ON";
                                 Application.DoEvents();
                                 Application.DoEvents();
@@ -422,8 +422,7 @@ namespace Viewer3Dcontrol
                     if (aStandByForm.IsDisposed)
                         aStandByForm = new Viewer3D.frmV3D_StandBy();
                     {
-                        var withBlock10 = aStandByForm;
-                        withBlock10.Show();
+                        aStandByForm.Show();
                         PointSizeIncrement = 1.0f;
                         APointSize = 1.0f;
                         pointSizeToolStripMenuItem.Text = "Point&Size {" + Convert.ToString(APointSize).Trim() + "}";
@@ -436,29 +435,16 @@ namespace Viewer3Dcontrol
                 }
 
                 {
-                    var withBlock11 = lblInfo2;
-                    withBlock11.Text = "10%";
+                    lblInfo2.Text = "10%";
                 }
                 InitializeVariables(aCount);
                 // Prevent overlay of New Data with Pre-existing data
-                string[] UserPointsVertName_array1 = GlobalVars.VarsList.UserPointsVertName;
                 // Resizing to zero empties the user point and line arrays, so names and
                 // coordinates from a previous file cannot mix with the new data.
-                Array.Resize(ref UserPointsVertName_array1, Convert.ToInt32(0));
-                GlobalVars.VarsList.UserPointsVertName = UserPointsVertName_array1;
-                UserPointsVertName_array1 = new string[] { };
-                Vector3d[] UserPointsVertCoord_array = GlobalVars.VarsList.UserPointsVertCoord;
-                Array.Resize(ref UserPointsVertCoord_array, Convert.ToInt32(0));
-                GlobalVars.VarsList.UserPointsVertCoord = UserPointsVertCoord_array;
-                UserPointsVertCoord_array = new Vector3d[] { };
-                string[] UserLineVertName_array = GlobalVars.VarsList.UserLineVertName;
-                Array.Resize(ref UserLineVertName_array, Convert.ToInt32(0));
-                GlobalVars.VarsList.UserLineVertName = UserLineVertName_array;
-                UserLineVertName_array = new string[] { };
-                Vector3d[] UserLineVertCoord_array = GlobalVars.VarsList.UserLineVertCoord;
-                Array.Resize(ref UserLineVertCoord_array, Convert.ToInt32(0));
-                GlobalVars.VarsList.UserLineVertCoord = UserLineVertCoord_array;
-                UserLineVertCoord_array = new Vector3d[] { };
+                Array.Resize(ref GlobalVars.VarsList.UserPointsVertName, 0);
+                Array.Resize(ref GlobalVars.VarsList.UserPointsVertCoord, 0);
+                Array.Resize(ref GlobalVars.VarsList.UserLineVertName, 0);
+                Array.Resize(ref GlobalVars.VarsList.UserLineVertCoord, 0);
 
                 // Setup new defaults for safety:
                 GlobalVars.VarsList.aPressedKey = "";
@@ -586,8 +572,7 @@ namespace Viewer3Dcontrol
                         {
                             LhRhFactor = 1;
                             {
-                                var withBlock13 = lblInfo2;
-                                withBlock13.Text = "";
+                                lblInfo2.Text = "";
                                 strProgressMessage = "User TERMINATED Open File @ record:  " + Convert.ToString(bTemp_Count) + " ; Procedure will now be Terminated.\n";
                                 strProgressMessage += "\n";
                                 strProgressMessage += "You should re-load Data -or- Exit Viewer.\n";
@@ -604,14 +589,13 @@ namespace Viewer3Dcontrol
                         }
 
                         {
-                            var withBlock14 = lblInfo2;
                             // Both operands are long, so the percentage truncates. Format "###"
                             // prints nothing for 0, so the first records of a large file show only
                             // "%".
                             strProgressMessage = (bTemp_Count * 100 / aCount).ToString("###") + "%\n";
                             strProgressMessage += "\n";
                             strProgressMessage += "Escape option: Select [Esc]\n";
-                            withBlock14.Text = strProgressMessage;
+                            lblInfo2.Text = strProgressMessage;
                             Application.DoEvents();
                         }
                         // bTemp_Count has already been incremented, so this test is always true
@@ -720,8 +704,7 @@ namespace Viewer3Dcontrol
                                 Cursor.Current = Cursors.Default;
                                 InitializeVariables(0L);
                                 {
-                                    var withBlock16 = lblInfo2;
-                                    withBlock16.Text = "";
+                                    lblInfo2.Text = "";
                                     Text = "Viewer3D  Control:";
                                     theFrmScreen.Text = "Viewer3D Screen:";
                                     if ((aStandByForm.Visible))
@@ -996,11 +979,8 @@ namespace Viewer3Dcontrol
                         float ascen = wi;
                         if (wi < h)
                             ascen = h;
-                        Matrix4d m = new Matrix4d();
                         {
-                            var withBlock18 = m;
-                            withBlock18 = Matrix4d.Scale(1.0f / ascen);
-                            mAccumulator *= withBlock18;
+                            mAccumulator *= Matrix4d.Scale(1.0f / ascen);
                             // theScale is multiplied, not set, so it builds on whatever value it
                             // held before.
                             theScale *= Convert.ToSingle((1.0f / ascen));
@@ -1066,8 +1046,7 @@ namespace Viewer3Dcontrol
                     Application.DoEvents();
                     InitializeVariables(0L);
                     {
-                        var withBlock19 = lblInfo2;
-                        withBlock19.Text = "";
+                        lblInfo2.Text = "";
                         Text = "Viewer3D  Control:";
                         theFrmScreen.Text = "Viewer3D Screen:";
                         Cursor.Current = Cursors.Default;

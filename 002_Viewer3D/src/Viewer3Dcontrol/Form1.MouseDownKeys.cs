@@ -222,14 +222,11 @@ namespace Viewer3Dcontrol
                                     {
                                         //grid lines don'/ have names; therefore, store acquired grid style line point data pts
                                         //note:  works for user selection EXACT pts only; interpolation points won't be found;
-                                        Vector3d[] otempvertcoord = GlobalVars.VarsList.TemporaryLineCoord;
                                         int ntempcoords = GlobalVars.VarsList.TemporaryLineCoord.GetLength(0);
                                         // Grows the array by one and writes the new point into the
                                         // last slot (GetUpperBound), so earlier points keep their
                                         // order.
-                                        Array.Resize(ref otempvertcoord, ntempcoords + 1);                 // add memory to end of points array
-                                        GlobalVars.VarsList.TemporaryLineCoord = otempvertcoord;
-                                        otempvertcoord = new Vector3d[0];
+                                        Array.Resize(ref GlobalVars.VarsList.TemporaryLineCoord, ntempcoords + 1);                 // add memory to end of points array
                                         GlobalVars.VarsList.TemporaryLineCoord[GlobalVars.VarsList.TemporaryLineCoord.GetUpperBound(0)] =
                                              new Vector3d(Xonplane2, Yonplane2, Zonplane2);
 

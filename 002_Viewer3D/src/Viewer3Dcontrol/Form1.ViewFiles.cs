@@ -163,122 +163,80 @@ namespace Viewer3Dcontrol
 
             //-------Vertices
             //-------------name
-            string[] xTempArrayS = GlobalVars.VarsList.vertName;
-            Array.Resize<String>(ref xTempArrayS, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<String>(ref GlobalVars.VarsList.vertName, System.Convert.ToInt32(aTotNumberRecords));
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
                 // Array.Resize keeps old entries, so each slot is overwritten to drop names from
                 // an earlier load.
-                xTempArrayS.SetValue("", (int)i1);
+                GlobalVars.VarsList.vertName.SetValue("", (int)i1);
             }
-            GlobalVars.VarsList.vertName = xTempArrayS;
-            xTempArrayS = new string[] { };
             //-------------coordinates
-            Vector3d[] xTempArrayCoord = GlobalVars.VarsList.vertCoord;
-            Array.Resize<Vector3d>(ref xTempArrayCoord, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.vertCoord, System.Convert.ToInt32(aTotNumberRecords));
             Vector3d xTempCoordVal = new Vector3d(0, 0, 0);
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
-                xTempArrayCoord.SetValue(xTempCoordVal, (int)i1);
+                GlobalVars.VarsList.vertCoord.SetValue(xTempCoordVal, (int)i1);
             }
-            GlobalVars.VarsList.vertCoord = xTempArrayCoord;
-            xTempArrayCoord = new Vector3d[] { };
             //-------------color
-            Color[] xTempArrayC = GlobalVars.VarsList.vertColor;
-            Array.Resize<Color>(ref xTempArrayC, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<Color>(ref GlobalVars.VarsList.vertColor, System.Convert.ToInt32(aTotNumberRecords));
             // Vertex color, color1 and name color all start as the viewer background color.
             Color xTempColor = theFrmScreen.glControl0.BackColor;
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
-                xTempArrayC.SetValue(xTempColor, (int)i1);
+                GlobalVars.VarsList.vertColor.SetValue(xTempColor, (int)i1);
             }
-            GlobalVars.VarsList.vertColor = xTempArrayC;
-            xTempArrayC = new Color[] { };
             //-------------color1
-            Color[] xTempArrayC1 = GlobalVars.VarsList.vertColor1;
-            Array.Resize<Color>(ref xTempArrayC1, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<Color>(ref GlobalVars.VarsList.vertColor1, System.Convert.ToInt32(aTotNumberRecords));
             Color xTempColor1 = theFrmScreen.glControl0.BackColor;
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
-                xTempArrayC1.SetValue(xTempColor1, (int)i1);
+                GlobalVars.VarsList.vertColor1.SetValue(xTempColor1, (int)i1);
             }
-            GlobalVars.VarsList.vertColor1 = xTempArrayC1;
-            xTempArrayC1 = new Color[] { };
             //-------------show pt name
-            byte[] xTempArrayS1 = GlobalVars.VarsList.vertShowPtName;
-            Array.Resize<byte>(ref xTempArrayS1, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<byte>(ref GlobalVars.VarsList.vertShowPtName, System.Convert.ToInt32(aTotNumberRecords));
             byte xTempShow = System.Convert.ToByte(0); //(show name)1;(hide name)0;
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
-                xTempArrayS1.SetValue(xTempShow, (int)i1);
+                GlobalVars.VarsList.vertShowPtName.SetValue(xTempShow, (int)i1);
             }
-            GlobalVars.VarsList.vertShowPtName = xTempArrayS1;
-            xTempArrayS1 = new byte[] { };
             //-------------name color
-            Color[] xTempArrayC2 = GlobalVars.VarsList.vertNameColor;
-            Array.Resize<Color>(ref xTempArrayC2, System.Convert.ToInt32(aTotNumberRecords));
+            Array.Resize<Color>(ref GlobalVars.VarsList.vertNameColor, System.Convert.ToInt32(aTotNumberRecords));
             Color xTempColor2 = theFrmScreen.glControl0.BackColor;
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
-                xTempArrayC2.SetValue(xTempColor2, (int)i1);
+                GlobalVars.VarsList.vertNameColor.SetValue(xTempColor2, (int)i1);
             }
-            GlobalVars.VarsList.vertNameColor = xTempArrayC2;
-            xTempArrayC2 = new Color[] { };
             //-------------Origin Icon Size
             GlobalVars.VarsList.OriginIconSize = 0.3;
             //-------Vectors
             //-------------show vector;numbered arrow
-            int[] xTempArrayI = GlobalVars.VarsList.intVectShow;
             // Resizing to zero first discards the old contents, so the next resize yields
             // all-default entries: zero vectors, zero magnitudes and Color.Empty.
-            Array.Resize<int>(ref xTempArrayI, System.Convert.ToInt32(0));
-            Array.Resize<int>(ref xTempArrayI, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.intVectShow = xTempArrayI;
-            xTempArrayI = new int[] { };
+            Array.Resize<int>(ref GlobalVars.VarsList.intVectShow, 0);
+            Array.Resize<int>(ref GlobalVars.VarsList.intVectShow, System.Convert.ToInt32(aTotNumberRecords));
             //-------------base coordinate
-            Vector3d[] xTempArrayBaseCoord = GlobalVars.VarsList.vectCoordBase;
-            Array.Resize<Vector3d>(ref xTempArrayBaseCoord, System.Convert.ToInt32(0));
-            Array.Resize<Vector3d>(ref xTempArrayBaseCoord, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.vectCoordBase = xTempArrayBaseCoord;
-            xTempArrayBaseCoord = new Vector3d[] { };
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.vectCoordBase, 0);
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.vectCoordBase, System.Convert.ToInt32(aTotNumberRecords));
             //-------------head coordinate
-            Vector3d[] xTempArrayHeadCoord = GlobalVars.VarsList.vectCoordHead;
-            Array.Resize<Vector3d>(ref xTempArrayHeadCoord, System.Convert.ToInt32(0));
-            Array.Resize<Vector3d>(ref xTempArrayHeadCoord, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.vectCoordHead = xTempArrayHeadCoord;
-            xTempArrayHeadCoord = new Vector3d[] { };
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.vectCoordHead, 0);
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.vectCoordHead, System.Convert.ToInt32(aTotNumberRecords));
             //-------------magnitude
-            double[] xTempArrayDmag = GlobalVars.VarsList.vectMagnitude;
-            Array.Resize<double>(ref xTempArrayDmag, System.Convert.ToInt32(0));
-            Array.Resize<double>(ref xTempArrayDmag, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.vectMagnitude = xTempArrayDmag;
-            xTempArrayDmag = new double[] { };
+            Array.Resize<double>(ref GlobalVars.VarsList.vectMagnitude, 0);
+            Array.Resize<double>(ref GlobalVars.VarsList.vectMagnitude, System.Convert.ToInt32(aTotNumberRecords));
             GlobalVars.VarsList.vectMagnitudeMax = 0;
             //-------------color
-            Color[] xTempArrayVectColor = GlobalVars.VarsList.vectColor;
-            Array.Resize<Color>(ref xTempArrayVectColor, System.Convert.ToInt32(0));
-            Array.Resize<Color>(ref xTempArrayVectColor, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.vectColor = xTempArrayVectColor;
-            xTempArrayVectColor = new Color[] { };
+            Array.Resize<Color>(ref GlobalVars.VarsList.vectColor, 0);
+            Array.Resize<Color>(ref GlobalVars.VarsList.vectColor, System.Convert.ToInt32(aTotNumberRecords));
             //-------Lines
             //-------------lineCoord1
-            Vector3d[] xTempArrayLineC1 = GlobalVars.VarsList.lineCoord1;
-            Array.Resize<Vector3d>(ref xTempArrayLineC1, System.Convert.ToInt32(0));
-            Array.Resize<Vector3d>(ref xTempArrayLineC1, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.lineCoord1 = xTempArrayLineC1;
-            xTempArrayLineC1 = new Vector3d[] { };
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.lineCoord1, 0);
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.lineCoord1, System.Convert.ToInt32(aTotNumberRecords));
             //-------------lineCoord2;destination
-            Vector3d[] xTempArrayLineC2 = GlobalVars.VarsList.lineCoord2;
-            Array.Resize<Vector3d>(ref xTempArrayLineC2, System.Convert.ToInt32(0));
-            Array.Resize<Vector3d>(ref xTempArrayLineC2, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.lineCoord2 = xTempArrayLineC2;
-            xTempArrayLineC2 = new Vector3d[] { };
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.lineCoord2, 0);
+            Array.Resize<Vector3d>(ref GlobalVars.VarsList.lineCoord2, System.Convert.ToInt32(aTotNumberRecords));
             //-------------color
-            Color[] xTempArrayLineColor = GlobalVars.VarsList.lineColor;
-            Array.Resize<Color>(ref xTempArrayLineColor, System.Convert.ToInt32(0));
-            Array.Resize<Color>(ref xTempArrayLineColor, System.Convert.ToInt32(aTotNumberRecords));
-            GlobalVars.VarsList.lineColor = xTempArrayLineColor;
-            xTempArrayLineColor = new Color[] { };
+            Array.Resize<Color>(ref GlobalVars.VarsList.lineColor, 0);
+            Array.Resize<Color>(ref GlobalVars.VarsList.lineColor, System.Convert.ToInt32(aTotNumberRecords));
             // Runs only for the zero-count case above. It clears and swaps the GL buffers, then
             // places three named points at (1,0,0), (0,1,0) and (0,0,1) with names shown. It also
             // empties the vector and line arrays that were just sized.
