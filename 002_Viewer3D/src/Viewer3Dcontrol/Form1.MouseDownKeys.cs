@@ -657,16 +657,16 @@ namespace Viewer3Dcontrol
                         aDirection = "rt";
                     }
                     break;
-                case (char)38:    //up arrow's key code, handed on by KeyDown; typed '&' is not
+                case (char)Keys.Up:    //up arrow's key code, handed on by KeyDown; typed '&' is not
                     if (sender == this) aDirection = "up";
                     break;
-                case (char)40:    //dn arrow's key code, handed on by KeyDown; typed '(' is not
+                case (char)Keys.Down:    //dn arrow's key code, handed on by KeyDown; typed '(' is not
                     if (sender == this) aDirection = "dn";
                     break;
-                case (char)37:    //left arrow's key code, handed on by KeyDown; typed '%' is not
+                case (char)Keys.Left:    //left arrow's key code, handed on by KeyDown; typed '%' is not
                     if (sender == this) aDirection = "lf";
                     break;
-                case (char)39:    //right arrow's key code, handed on by KeyDown; typed "'" is not
+                case (char)Keys.Right:    //right arrow's key code, handed on by KeyDown; typed "'" is not
                     if (sender == this) aDirection = "rt";
                     break;
             }
@@ -851,7 +851,7 @@ namespace Viewer3Dcontrol
                 // Divide by W only when it is not within one float epsilon of zero (the smallest
                 // positive single); otherwise X, Y, Z stay unscaled so a degenerate transform
                 // never divides by zero.
-                if (vec.W > 1.401298464324817e-45 || vec.W < -1.401298464324817e-45)
+                if (vec.W > float.Epsilon || vec.W < -float.Epsilon)
                 {
                     vec.X /= vec.W;
                     vec.Y /= vec.W;
