@@ -147,8 +147,8 @@ namespace Viewer3D
         {
             bStatus = 0;
             bVertNosInView = new int[0];
-            int bUnProjVector11 = ((Control)(Viewer3Dcontrol.Form1.theFrmScreen.glControl0)).Width;
-            int bUnProjVector12 = ((Control)(Viewer3Dcontrol.Form1.theFrmScreen.glControl0)).Height;
+            int bUnProjVector11 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
+            int bUnProjVector12 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
 
             double bCentroidX = Convert.ToDouble(GlobalVars.VarsList.bCentroid.X);
             double bCentroidY = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Y);
@@ -159,12 +159,12 @@ namespace Viewer3D
             Matrix4d bMatrix1 = GlobalVars.VarsList.bLookAt;                               // Input variable
             Vector3d[] arrVertixes = GlobalVars.VarsList.vertCoord;                        // Input variable
             string[] arrVertixesName = GlobalVars.VarsList.vertName;                       // Input variable
-            int bUnProjVector21 = Convert.ToInt32(0);
-            int bUnProjVector22 = Convert.ToInt32(0);
-            int bUnProjVector23 = Convert.ToInt32(0);
+            int bUnProjVector21 = 0;
+            int bUnProjVector22 = 0;
+            int bUnProjVector23 = 0;
             int bUnProjVector24 = Convert.ToInt32(bUnProjVector11);
             int bUnProjVector25 = Convert.ToInt32(bUnProjVector12);
-            int bUnProjVector26 = Convert.ToInt32(0);
+            int bUnProjVector26 = 0;
             Matrix4d bModelViewProj = GlobalVars.VarsList.BmAccumulator;                   // Input variable
             int bLHmode = GlobalVars.VarsList.aLhRhValue;                                  // Input variable
             bool bFindAll = true;                                                          // Input variable
@@ -188,8 +188,8 @@ namespace Viewer3D
         {
             bStatus = 0;
             bVertNosInView = new int[0];
-            int bUnProjVector11 = ((Control)(Viewer3Dcontrol.Form1.theFrmScreen.glControl0)).Width;
-            int bUnProjVector12 = ((Control)(Viewer3Dcontrol.Form1.theFrmScreen.glControl0)).Height;
+            int bUnProjVector11 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
+            int bUnProjVector12 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
 
             double bCentroidX = Convert.ToDouble(GlobalVars.VarsList.bCentroid.X);
             double bCentroidY = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Y);
@@ -198,12 +198,12 @@ namespace Viewer3D
             Vector3d[] arrVertixes = GlobalVars.VarsList.vectCoordBase;                    // Input variable
             // Bases have no names, so the call gets an array of nulls of the same length.
             string[] arrVertixesName = new string[arrVertixes.Length];                     // we don't have them, but do not have a use for them either!
-            int bUnProjVector21 = Convert.ToInt32(0);
-            int bUnProjVector22 = Convert.ToInt32(0);
-            int bUnProjVector23 = Convert.ToInt32(0);
+            int bUnProjVector21 = 0;
+            int bUnProjVector22 = 0;
+            int bUnProjVector23 = 0;
             int bUnProjVector24 = Convert.ToInt32(bUnProjVector11);
             int bUnProjVector25 = Convert.ToInt32(bUnProjVector12);
-            int bUnProjVector26 = Convert.ToInt32(0);
+            int bUnProjVector26 = 0;
             Matrix4d bModelViewProj = GlobalVars.VarsList.BmAccumulator;                   // Input variable
             int bLHmode = GlobalVars.VarsList.aLhRhValue;                                  // Input variable
             bool bFindAll = true;                                                          // Input variable

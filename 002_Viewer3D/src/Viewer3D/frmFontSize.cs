@@ -26,11 +26,11 @@ namespace Viewer3D
             {
                 // Inverse of the upper Scroll piece: multiplier 2 gives 5 * 62.5 = 312.5, stored
                 // as 312. Multipliers above 5 land past Maximum 500.
-                tbFontSize.Value = (int)Convert.ToInt16((GlobalVars.VarsList.CSmultiplier + 3) * 250 / 4);
+                tbFontSize.Value = Convert.ToInt16((GlobalVars.VarsList.CSmultiplier + 3) * 250 / 4);
             }
             else
             {
-                tbFontSize.Value = (int)Convert.ToInt16(GlobalVars.VarsList.CSmultiplier * 250);
+                tbFontSize.Value = Convert.ToInt16(GlobalVars.VarsList.CSmultiplier * 250);
             }
 
         }

@@ -21,7 +21,7 @@ namespace Viewer3D
             {
                 // Inverse of Scroll: size 0.1 gives 85. Sizes above 500/850, about 0.59, exceed
                 // the slider Maximum of 500.
-                tbOriginIconSize.Value = (int)Convert.ToInt16(GlobalVars.VarsList.OriginIconSize * 850.0);
+                tbOriginIconSize.Value = Convert.ToInt16(GlobalVars.VarsList.OriginIconSize * 850.0);
             }
             else
             {

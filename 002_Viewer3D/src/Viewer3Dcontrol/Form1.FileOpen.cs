@@ -627,7 +627,7 @@ namespace Viewer3Dcontrol
                                             // A vector needs at least 8 fields: the tag, base XYZ,
                                             // head XYZ and a magnitude. Shorter lines become blank
                                             // records at the origin.
-                                            if (aBound2 < Convert.ToInt32(7))
+                                            if (aBound2 < 7)
                                             {
                                                 AssignBlankRecordData(aIndexCount);
                                                 aCount2 += 1;
@@ -648,7 +648,7 @@ namespace Viewer3Dcontrol
                                         {
                                             // A line needs at least 7 fields: the tag and two XYZ
                                             // triples.
-                                            if (aBound2 < Convert.ToInt32(6))
+                                            if (aBound2 < 6)
                                             {
                                                 AssignBlankRecordData(aIndexCount);
                                                 aCount2 += 1;
@@ -668,7 +668,7 @@ namespace Viewer3Dcontrol
                                             // A point needs at least 4 fields: a name and XYZ. Its
                                             // first field is kept as the name with double quotes
                                             // removed.
-                                            if (aBound2 >= Convert.ToInt32(3))
+                                            if (aBound2 >= 3)
                                             {
                                                 {
                                                     if (aTransferRecordItems[0] == null)

@@ -423,7 +423,7 @@ namespace Viewer3Dcontrol
          // The last-render time is set 100 ms ahead, presumably to delay render timing that
          // compares against it. The depth clear value is set to the far plane value of 1.0.
          aLastRender = System.DateTime.Now.AddMilliseconds(100);
-         OpenTK.Graphics.OpenGL.GL.ClearDepth(Convert.ToDouble(1.0));
+         OpenTK.Graphics.OpenGL.GL.ClearDepth(1.0);
       }
 
 

@@ -587,7 +587,7 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //allows 2D or 3D rendering via Application.Run in GetCoord.cs;
             // The resize handler runs before rotateScene so the projection matches the current
             // control size when drawing.
-            glControl0_Resize((object)theFrmScreen.glControl0, EventArgs.Empty);
+            glControl0_Resize(theFrmScreen.glControl0, EventArgs.Empty);
             rotateScene();
         }
         private void pointsize_incToolStripMenuItem_Click(object sender, EventArgs e)

@@ -387,7 +387,7 @@ namespace Viewer3Dcontrol
                         // appears only after the mouse has moved again at least 100 ms later.
                         if (stopWatchH.IsRunning)
                         {
-                            if (stopWatchH.ElapsedMilliseconds >= (long)100)
+                            if (stopWatchH.ElapsedMilliseconds >= 100)
                             {
                                 a_yes_found_new_point = 1;
                                 stopWatchH.Stop();
@@ -411,9 +411,9 @@ namespace Viewer3Dcontrol
                             int aClickHere = 0;
                             int aWidth = theFrmScreen.glControl0.Width; int aHeight = theFrmScreen.glControl0.Height;
                             long aNo = 0;
-                            double aCentroidX = (double)ACenterPoint.X;
-                            double aCentroidY = (double)ACenterPoint.Y;
-                            double aCentroidZ = (double)ACenterPoint.Z;
+                            double aCentroidX = ACenterPoint.X;
+                            double aCentroidY = ACenterPoint.Y;
+                            double aCentroidZ = ACenterPoint.Z;
                             Vector3d[] avertCoord = GlobalVars.VarsList.vertCoord;
                             double aProjectPtDist = -86;
 
@@ -433,7 +433,7 @@ namespace Viewer3Dcontrol
                             // A pick counts only when aClickHere is 0 and the index is 0 or more.
                             // A negative aNo means no point was found, and indexing vertColor with
                             // it would throw.
-                            if (aClickHere == 0 && aNo >= (long)0)
+                            if (aClickHere == 0 && aNo >= 0)
                             {
                                 // Points coloured with the clear colour are treated as invisible,
                                 // so hovering over them shows nothing.
@@ -534,8 +534,8 @@ namespace Viewer3Dcontrol
                     // Right-drag tracks a rubber-band box. The screen corner is kept in scrn_*
                     // fields, and BBoxEnd is replaced below with its unprojected model-space
                     // position.
-                    BBoxEndX = (double)e.X; BBoxEndY = (double)e.Y; BBoxEndZ = 0;
-                    scrn_BBoxEndX = (double)BBoxEndX; scrn_BBoxEndY = (double)BBoxEndY; scrn_BBoxEndZ = (double)BBoxEndZ;
+                    BBoxEndX = e.X; BBoxEndY = e.Y; BBoxEndZ = 0;
+                    scrn_BBoxEndX = BBoxEndX; scrn_BBoxEndY = BBoxEndY; scrn_BBoxEndZ = BBoxEndZ;
 
                     Vector4d RotatedPoint = new Vector4d(0, 0, 0, 1);
 

@@ -62,7 +62,7 @@ namespace Viewer3Dcontrol
             // This is the centroid's distance from the origin. Adding it to the radius puts the
             // eye on +Z far enough back to see both the data and the origin.
             CentroidOffset = Convert.ToSingle(Math.Sqrt(Math.Pow(ACenterPoint.X, 2) + Math.Pow(ACenterPoint.Y, 2) + Math.Pow(ACenterPoint.Z, 2)));
-            EyeZ = (float)(SphereR + CentroidOffset);
+            EyeZ = SphereR + CentroidOffset;
 
             LookAtX = ACenterPoint.X;
             LookAtY = ACenterPoint.Y;
@@ -346,7 +346,7 @@ namespace Viewer3Dcontrol
             {
                 Object theSender = "";
                 System.EventArgs e = System.EventArgs.Empty;
-                ViewBack_ToolStripMenuItem_Click(theSender, (EventArgs)e);
+                ViewBack_ToolStripMenuItem_Click(theSender, e);
                 AttemptAutoLoadPrevView = 0;
                 Thread.Sleep(100);
             }
@@ -362,7 +362,7 @@ namespace Viewer3Dcontrol
 
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
 
-            GL.ClearDepth(Convert.ToDouble(1));
+            GL.ClearDepth(1.0);
 
             DrawPoints();
 
@@ -567,7 +567,7 @@ namespace Viewer3Dcontrol
                 // Weights 90 and 10 place the split point 9/10 of the way from base to the new
                 // head; the last tenth is drawn in a second color as the arrow tip.
                 Factor2 = (1d * 10);
-                Vector3d aScaledCoord = (Vector3d)new Vector3d();
+                Vector3d aScaledCoord = new Vector3d();
                 aScaledCoord.X = ((Factor1 * aNewHeadCoord.X) + (Factor2 * aBaseCoord.X)) / (Factor1 + Factor2);
                 aScaledCoord.Y = ((Factor1 * aNewHeadCoord.Y) + (Factor2 * aBaseCoord.Y)) / (Factor1 + Factor2);
                 aScaledCoord.Z = ((Factor1 * aNewHeadCoord.Z) + (Factor2 * aBaseCoord.Z)) / (Factor1 + Factor2);
@@ -589,8 +589,8 @@ namespace Viewer3Dcontrol
                 if (aTextSize <= 0)   //to avoid Texty viewing error
                     aTextSize = (float).1;
                 double CSmultiplier2 = aTextSize * GlobalVars.VarsList.CSmultiplier;
-                int aWidthSize = (int)theFrmScreen.glControl0.Width;
-                int aHeightSize = (int)theFrmScreen.glControl0.Height;
+                int aWidthSize = theFrmScreen.glControl0.Width;
+                int aHeightSize = theFrmScreen.glControl0.Height;
                 Vector3d aTextViewCoord = aNewHeadCoord;
                 // The label shows the true magnitude, not the scaled drawn length, and it is
                 // placed at the scaled head.

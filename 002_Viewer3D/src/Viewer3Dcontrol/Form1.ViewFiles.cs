@@ -64,7 +64,7 @@ namespace Viewer3Dcontrol
         }
 
         //-----------------------readjust array size to input data size
-        Array.Resize<String>(ref aPt, (int)aCount);
+        Array.Resize<String>(ref aPt, aCount);
         // Only aPt is shrunk. aXn, aYn and aZn keep their original length, so from here on the
         // count comes from aPt and loops read only the packed entries.
         aTotalNumberRecords = aPt.GetLength(0);
@@ -194,7 +194,7 @@ namespace Viewer3Dcontrol
             }
             //-------------show pt name
             Array.Resize<byte>(ref GlobalVars.VarsList.vertShowPtName, System.Convert.ToInt32(aTotNumberRecords));
-            byte xTempShow = System.Convert.ToByte(0); //(show name)1;(hide name)0;
+            byte xTempShow = 0; //(show name)1;(hide name)0;
             for (long i1 = 0; i1 <= (aTotNumberRecords - 1); i1++)
             {
                 GlobalVars.VarsList.vertShowPtName.SetValue(xTempShow, (int)i1);

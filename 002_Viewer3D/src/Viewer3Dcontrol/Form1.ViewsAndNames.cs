@@ -117,7 +117,7 @@ namespace Viewer3Dcontrol
         // is still empty.
         if (stopWatchV.IsRunning == true)
         {
-          if (stopWatchV.ElapsedMilliseconds >= (int)(2 * 1000))
+          if (stopWatchV.ElapsedMilliseconds >= 2 * 1000)
           {
             Proceed = 1;
             stopWatchV.Stop();
@@ -372,8 +372,8 @@ namespace Viewer3Dcontrol
       // The view must span twice the saved radius plus the centroid offset. EyeZ sits slightly
       // farther back, at 2.1 times the radius, so the scene is not clipped.
       float BaseData = 2f *
-                       (float)GlobalVars.VarsList.LastSphereR[i] +
-                       (float)GlobalVars.VarsList.LastCentroidOffset[i];
+                       GlobalVars.VarsList.LastSphereR[i] +
+                       GlobalVars.VarsList.LastCentroidOffset[i];
       EyeZ = (float)(2.1 * GlobalVars.VarsList.LastSphereR[i] +
                      GlobalVars.VarsList.LastCentroidOffset[i]);
       float aspecRatio = 0;
@@ -382,14 +382,14 @@ namespace Viewer3Dcontrol
 
       // The scale is set by whichever screen side is tighter. Example: BaseData 25 on a 500x250
       // control gives 0.05 and 0.1; 0.1 is used, so theScale is 10.
-      aspecRatio = BaseData / (float)sw;
-      aspecRatio2 = BaseData / (float)sh;
+      aspecRatio = BaseData / sw;
+      aspecRatio2 = BaseData / sh;
       theBiggerAspecRatio = aspecRatio;
       if (aspecRatio < aspecRatio2)
         theBiggerAspecRatio = aspecRatio2;
 
       mAccumulator = GlobalVars.VarsList.LastmAccumulator[i];
-      theScale = (float)(1f / theBiggerAspecRatio);
+      theScale = 1f / theBiggerAspecRatio;
 
       GlobalVars.VarsList.ConstantRender = 1;
       GlobalVars.VarsList.LastBackPointer = ViewPointer;

@@ -61,12 +61,12 @@ namespace Viewer3Dcontrol
         private double BBoxEndZ = 0;
         private double scrn_BBoxEndZ = 0;
 
-        private double Corner2X = (double)0.0f;
-        private double Corner2Y = (double)0.0f;
-        private double Corner2Z = (double)0.0f;
-        private double Corner3X = (double)0.0f;
-        private double Corner3Y = (double)0.0f;
-        private double Corner3Z = (double)0.0f;
+        private double Corner2X = 0.0;
+        private double Corner2Y = 0.0;
+        private double Corner2Z = 0.0;
+        private double Corner3X = 0.0;
+        private double Corner3Y = 0.0;
+        private double Corner3Z = 0.0;
         private string strSpeedRotateToggle = "ON";
         private float theScale = 1f;
         private string strCustomZoom = "OFF";
@@ -422,7 +422,7 @@ namespace Viewer3Dcontrol
             // Divides the distance back by c and takes sqrt(d^2 / 3), the largest equal x, y and z
             // that keep a point within that distance of the origin: sqrt((67e6)^2 / 3) is about
             // 38,682,000, truncated to int.
-            aMaxAxisValue = (int)Math.Sqrt(Math.Pow(((double)aMaxCoordDist / (double)c), 2) / 3);
+            aMaxAxisValue = (int)Math.Sqrt(Math.Pow(((double)aMaxCoordDist / c), 2) / 3);
 
             this.Text = "Viewer3D  Control:";
 
