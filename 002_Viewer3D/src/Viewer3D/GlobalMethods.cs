@@ -147,31 +147,31 @@ namespace Viewer3D
         {
             bStatus = 0;
             bVertNosInView = new int[0];
-            int bUnProjVector11 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
-            int bUnProjVector12 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
+            int bWidth = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
+            int bHeight = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
 
-            double bCentroidX = Convert.ToDouble(GlobalVars.VarsList.bCentroid.X);
-            double bCentroidY = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Y);
-            double bCentroidZ = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Z);
+            double bCentroidX = GlobalVars.VarsList.bCentroid.X;
+            double bCentroidY = GlobalVars.VarsList.bCentroid.Y;
+            double bCentroidZ = GlobalVars.VarsList.bCentroid.Z;
             // Matrix4d is a struct, so the call works on copies of bLookAt and BmAccumulator. The
             // arrays go in as local references, so replacing them inside the call leaves the
             // global fields unchanged.
             Matrix4d bMatrix1 = GlobalVars.VarsList.bLookAt;                               // Input variable
             Vector3d[] arrVertixes = GlobalVars.VarsList.vertCoord;                        // Input variable
             string[] arrVertixesName = GlobalVars.VarsList.vertName;                       // Input variable
-            int bUnProjVector21 = 0;
-            int bUnProjVector22 = 0;
-            int bUnProjVector23 = 0;
-            int bUnProjVector24 = Convert.ToInt32(bUnProjVector11);
-            int bUnProjVector25 = Convert.ToInt32(bUnProjVector12);
-            int bUnProjVector26 = 0;
+            int bScreenX_c1 = 0;
+            int bScreenY_c1 = 0;
+            int bScreenZ_c1 = 0;
+            int bScreenX_c2 = bWidth;
+            int bScreenY_c2 = bHeight;
+            int bScreenZ_c2 = 0;
             Matrix4d bModelViewProj = GlobalVars.VarsList.BmAccumulator;                   // Input variable
             int bLHmode = GlobalVars.VarsList.aLhRhValue;                                  // Input variable
             bool bFindAll = true;                                                          // Input variable
             Analysis.Analysis bAnalysisX = new Analysis.Analysis();
-            bAnalysisX.FindPickedPointsGroup(ref bFindAll, ref bUnProjVector21, ref bUnProjVector22, ref bUnProjVector23,
-                ref bUnProjVector24, ref bUnProjVector25, ref bUnProjVector26, ref bCentroidX,
-                ref bCentroidY, ref bCentroidZ, ref bMatrix1, ref bModelViewProj, ref bUnProjVector11, ref bUnProjVector12,
+            bAnalysisX.FindPickedPointsGroup(ref bFindAll, ref bScreenX_c1, ref bScreenY_c1, ref bScreenZ_c1,
+                ref bScreenX_c2, ref bScreenY_c2, ref bScreenZ_c2, ref bCentroidX,
+                ref bCentroidY, ref bCentroidZ, ref bMatrix1, ref bModelViewProj, ref bWidth, ref bHeight,
                 ref bLHmode, ref arrVertixes, ref arrVertixesName, ref bStatus, ref bVertNosInView);
         }
 
@@ -188,29 +188,29 @@ namespace Viewer3D
         {
             bStatus = 0;
             bVertNosInView = new int[0];
-            int bUnProjVector11 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
-            int bUnProjVector12 = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
+            int bWidth = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Width;
+            int bHeight = Viewer3Dcontrol.Form1.theFrmScreen.glControl0.Height;
 
-            double bCentroidX = Convert.ToDouble(GlobalVars.VarsList.bCentroid.X);
-            double bCentroidY = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Y);
-            double bCentroidZ = Convert.ToDouble(GlobalVars.VarsList.bCentroid.Z);
+            double bCentroidX = GlobalVars.VarsList.bCentroid.X;
+            double bCentroidY = GlobalVars.VarsList.bCentroid.Y;
+            double bCentroidZ = GlobalVars.VarsList.bCentroid.Z;
             Matrix4d bMatrix1 = GlobalVars.VarsList.bLookAt;                               // Input variable
             Vector3d[] arrVertixes = GlobalVars.VarsList.vectCoordBase;                    // Input variable
             // Bases have no names, so the call gets an array of nulls of the same length.
             string[] arrVertixesName = new string[arrVertixes.Length];                     // we don't have them, but do not have a use for them either!
-            int bUnProjVector21 = 0;
-            int bUnProjVector22 = 0;
-            int bUnProjVector23 = 0;
-            int bUnProjVector24 = Convert.ToInt32(bUnProjVector11);
-            int bUnProjVector25 = Convert.ToInt32(bUnProjVector12);
-            int bUnProjVector26 = 0;
+            int bScreenX_c1 = 0;
+            int bScreenY_c1 = 0;
+            int bScreenZ_c1 = 0;
+            int bScreenX_c2 = bWidth;
+            int bScreenY_c2 = bHeight;
+            int bScreenZ_c2 = 0;
             Matrix4d bModelViewProj = GlobalVars.VarsList.BmAccumulator;                   // Input variable
             int bLHmode = GlobalVars.VarsList.aLhRhValue;                                  // Input variable
             bool bFindAll = true;                                                          // Input variable
             Analysis.Analysis bAnalysisX = new Analysis.Analysis();
-            bAnalysisX.FindPickedPointsGroup(ref bFindAll, ref bUnProjVector21, ref bUnProjVector22, ref bUnProjVector23,
-                ref bUnProjVector24, ref bUnProjVector25, ref bUnProjVector26, ref bCentroidX,
-                ref bCentroidY, ref bCentroidZ, ref bMatrix1, ref bModelViewProj, ref bUnProjVector11, ref bUnProjVector12,
+            bAnalysisX.FindPickedPointsGroup(ref bFindAll, ref bScreenX_c1, ref bScreenY_c1, ref bScreenZ_c1,
+                ref bScreenX_c2, ref bScreenY_c2, ref bScreenZ_c2, ref bCentroidX,
+                ref bCentroidY, ref bCentroidZ, ref bMatrix1, ref bModelViewProj, ref bWidth, ref bHeight,
                 ref bLHmode, ref arrVertixes, ref arrVertixesName, ref bStatus, ref bVertNosInView);
         }
 

@@ -857,13 +857,13 @@ namespace Viewer3Dcontrol
                     vec.Y /= vec.W;
                     vec.Z /= vec.W;
                 }
-                int WtienNew = theFrmScreen.glControl0.Width;
-                int HtienNew = theFrmScreen.glControl0.Height;
+                int WindowWidth = theFrmScreen.glControl0.Width;
+                int WindowHeight = theFrmScreen.glControl0.Height;
                 Analysis.Analysis aAnalysis = new Analysis.Analysis();
                 // Xonplane, Yonplane and Zonplane carry the reference point in, normally the
                 // centroid or the rotation centre, so the unprojected point is placed on a plane
                 // through it parallel to the screen.
-                aAnalysis.ProjectPtOnPlnParallelToScrn(ref vec, ref LookAt, ref mAccumulator, ref WtienNew, ref HtienNew, ref Xonplane, ref Yonplane, ref Zonplane, ref LhRhFactor);
+                aAnalysis.ProjectPtOnPlnParallelToScrn(ref vec, ref LookAt, ref mAccumulator, ref WindowWidth, ref WindowHeight, ref Xonplane, ref Yonplane, ref Zonplane, ref LhRhFactor);
 
             }
             catch
