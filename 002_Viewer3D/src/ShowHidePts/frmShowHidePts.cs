@@ -375,9 +375,9 @@ namespace ShowHidePts
 
 								System.Array.Resize(ref aObjectNamesAll, aVI.GetLength(0));
 								{
-									int forEndVar2 = aVI.GetUpperBound(0);
+									int intForEnd = aVI.GetUpperBound(0);
 								    intVIHindex = 0;
-								    for (; intVIHindex <= forEndVar2; intVIHindex++)
+								    for (; intVIHindex <= intForEnd; intVIHindex++)
 								    {
 									    sKeyValue = (aVI[intVIHindex]).ToString().Trim();
 									    aObjectNamesAll[intVIHindex] = sKeyValue + ", " + GlobalVars.VarsList.vertName[aVI[intVIHindex]].Trim();
@@ -411,9 +411,9 @@ namespace ShowHidePts
 							    List<string> compare1 = new List<string>(0);
 							    intDataIndexMax = -1;
 							    {
-								    int forEndVar3 = GlobalVars.VarsList.vertName.GetUpperBound(0);
+								    int intForEnd = GlobalVars.VarsList.vertName.GetUpperBound(0);
 								    intVIHindex = 0;
-								    for (; intVIHindex <= forEndVar3; intVIHindex++)
+								    for (; intVIHindex <= intForEnd; intVIHindex++)
 								    {
 									    sKeyName = GlobalVars.VarsList.vertName[intVIHindex].Trim();
 									    if (sKeyName == null)
@@ -468,9 +468,9 @@ namespace ShowHidePts
 
 							    Array.Resize(ref aPickedObjectNames3Per, aVI.GetLength(0));
 							    {
-								    int forEndVar4 = aVI.GetUpperBound(0);
+								    int intForEnd = aVI.GetUpperBound(0);
 								    intVIHindex = 0;
-								    for (; intVIHindex <= forEndVar4; intVIHindex++)
+								    for (; intVIHindex <= intForEnd; intVIHindex++)
 								    {
 									    sKeyValue = (aVI[intVIHindex]).ToString().Trim();
 									    aPickedObjectNames3Per[intVIHindex] = sKeyValue + ", " + GlobalVars.VarsList.vertName[aVI[intVIHindex]].Trim();
@@ -680,8 +680,8 @@ namespace ShowHidePts
 			    intDataIndex = aObjectNamesAll.GetUpperBound(0);
 			    string[] aObjectNamesAllTemp = new string[intDataIndex + 1];
 			    {
-				    int forEndVar5 = intDataIndex;
-				    for (int aI = 0; aI <= forEndVar5; aI++)
+				    int intForEnd = intDataIndex;
+				    for (int aI = 0; aI <= intForEnd; aI++)
 				    {
 					    sKeyName = aObjectNamesAll[aI];
 					    if (sKeyName != null)
@@ -876,8 +876,8 @@ namespace ShowHidePts
 					    // the first one taken.
 					    int intDataCountOf = New_PointNamesDensity;
 					    {
-						    int forEndVar12 = aObjectNamesAll.GetUpperBound(0);
-						    for (int aI = 0; aI <= forEndVar12; aI++)
+						    int intForEnd = aObjectNamesAll.GetUpperBound(0);
+						    for (int aI = 0; aI <= intForEnd; aI++)
 						    {
 							    // Stepping takes the first entry and then every n-th one counted
 							    // from it. Example: n = 3 over 10 entries (upper bound 9) keeps
@@ -891,7 +891,7 @@ namespace ShowHidePts
 								    aObjectNamesAllTemp[intDataIndexMax] = sKeyName;
 								    intDataCountOf = 1;
 							    }
-							    else if (New_PointNamesDensity > forEndVar12 && aI == forEndVar12)
+							    else if (New_PointNamesDensity > intForEnd && aI == intForEnd)
 							    {
 								    sKeyName = aObjectNamesAll[aI];
 								    intDataIndexMax = intDataIndexMax + 1;
@@ -947,9 +947,9 @@ namespace ShowHidePts
 					    intDataIndex = 0;
 					    aPickedObjectNamesTemp = new List<string>(0);
 					    {
-						    int forEndVar13 = aObjectNamesAll.GetUpperBound(0);
+						    int intForEnd = aObjectNamesAll.GetUpperBound(0);
 						    intTemp = 0;
-						    for (; intTemp <= forEndVar13; intTemp++)
+						    for (; intTemp <= intForEnd; intTemp++)
 						    {
 							    string aNameRecord = aObjectNamesAll[intTemp];
 							    aPickedObjectNames = aNameRecord.Split(",".ToCharArray());
@@ -1015,9 +1015,9 @@ namespace ShowHidePts
 
 					    aPickedObjectNamesTemp = new List<string>(0);
 					    {
-						    int forEndVar14 = intIndex1;
+						    int intForEnd = intIndex1;
 						    intTemp = 0;
-						    for (; intTemp <= forEndVar14; intTemp++)
+						    for (; intTemp <= intForEnd; intTemp++)
 						    {
 							    pbrProgress.Value = Convert.ToInt32(Convert.ToDouble(intTemp) / intIndex1 * 100);
 							    string aNameRecord = aObjectNamesAll[intTemp];
@@ -1332,9 +1332,9 @@ namespace ShowHidePts
 									    if (sOtherNames == "NO")
 									    {
 										    {
-											    int forEndVar15 = GlobalVars.VarsList.pPickedPointsName.Count - 1;
+											    int intForEnd = GlobalVars.VarsList.pPickedPointsName.Count - 1;
 											    iO1 = 0;
-											    for (; iO1 <= forEndVar15; iO1++)
+											    for (; iO1 <= intForEnd; iO1++)
 											    {
 												    aPickedObjectNamesTemp.Add(GlobalVars.VarsList.pPickedPointsName[iO1].Trim().ToUpper());
 											    }
@@ -1445,9 +1445,9 @@ namespace ShowHidePts
 									    if (sOtherNames1 == "NO")
 									    {
 										    {
-											    int forEndVar16 = GlobalVars.VarsList.pPickedPointsName.Count - 1;
+											    int intForEnd = GlobalVars.VarsList.pPickedPointsName.Count - 1;
 											    iO1 = 0;
-											    for (; iO1 <= forEndVar16; iO1++)
+											    for (; iO1 <= intForEnd; iO1++)
 											    {
 												    aPickedObjectNamesTemp.Add(GlobalVars.VarsList.pPickedPointsName[iO1].Trim().ToUpper());
 											    }
@@ -1676,8 +1676,8 @@ namespace ShowHidePts
 						    Cursor.Current = Cursors.WaitCursor;
 						    intDataIndex = 0;
 						    {
-							    int forEndVar17 = aObjectNamesAll.GetUpperBound(0);
-							    for (aPI = 0; aPI <= forEndVar17; aPI++)
+							    int intForEnd = aObjectNamesAll.GetUpperBound(0);
+							    for (aPI = 0; aPI <= intForEnd; aPI++)
 							    {
 								    string aNameRecord = aObjectNamesAll[aPI];
 								    aVisibility = aNameRecord.Split(",".ToCharArray());
@@ -2448,8 +2448,8 @@ namespace ShowHidePts
                     astrTempList = aNamesFoundHold.ToList();
                     int iS1 = -1;
                     {
-                        int forEndVar1 = aV1 - 1;
-                        for (int aI = 0; aI <= forEndVar1; aI++)
+                        int intForEnd = aV1 - 1;
+                        for (int aI = 0; aI <= intForEnd; aI++)
                         {
                             iS1 = iS1 + 1;
                             astrTempList.Insert(iS1, aF1.PickedListBoxRecord[aI].Trim());
@@ -2593,8 +2593,8 @@ namespace ShowHidePts
 			string[] aArrayTemp1 = new String[ArrayIn.GetLength(0) + 1];
 			int iCount = 0;
 			{
-				int forEndVar21 = ArrayIn.GetUpperBound(0);
-				for (int aI = 0; aI <= forEndVar21; aI++)
+				int intForEnd = ArrayIn.GetUpperBound(0);
+				for (int aI = 0; aI <= intForEnd; aI++)
 				{
 					if (ArrayIn[aI] != "" && ArrayIn[aI] != null)
 					{
@@ -2609,8 +2609,8 @@ namespace ShowHidePts
 				string[] ArrayOut2 = new String[iCount];
 				int iJ = 0;
 				{
-					int forEndVar22 = aArrayTemp1.GetUpperBound(0);
-					for (int aI = 0; aI <= forEndVar22; aI++)
+					int intForEnd = aArrayTemp1.GetUpperBound(0);
+					for (int aI = 0; aI <= intForEnd; aI++)
 					{
 						if (aArrayTemp1[aI] != null)
 						{
@@ -2725,8 +2725,8 @@ namespace ShowHidePts
 			{
 				int aIndex;
 				{
-					int forEndVar23 = aViewIndex.GetUpperBound(0);
-					for (int aI = 0; aI <= forEndVar23; aI++)
+					int intForEnd = aViewIndex.GetUpperBound(0);
+					for (int aI = 0; aI <= intForEnd; aI++)
 					{
 						aIndex = aViewIndex[aI];
 						if (GlobalVars.VarsList.vertColor[aIndex] == GlobalVars.VarsList.vertClearColor)
