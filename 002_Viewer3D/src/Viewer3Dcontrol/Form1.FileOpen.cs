@@ -90,11 +90,11 @@ namespace Viewer3Dcontrol
                     char[] aDelimiter6 = new char[3];
                     /*Change delimiters if needed:*/ aDelimiter6[0] = '\\'; aDelimiter6[1] = ':'; aDelimiter6[2] = Path.DirectorySeparatorChar;
                     PicPathFileStub = strFileSpec.Split(aDelimiter6);
-                    int aBound6 = PicPathFileStub.GetUpperBound(0);
+                    int aStubUpperBound = PicPathFileStub.GetUpperBound(0);
                     // The path must hold at least one '\\', ':' or the machine's separator to yield a file name. A bare
                     // name such as "data.txt" gives an upper bound of 0 and ends the procedure.
-                    if (aBound6 >= 1)
-                        strCleanStubFileName = PicPathFileStub[aBound6];
+                    if (aStubUpperBound >= 1)
+                        strCleanStubFileName = PicPathFileStub[aStubUpperBound];
                     else
                     {
                         MessageBox.Show("Incoming data base appears mis-addressed; Procedure Termiated.");
@@ -179,12 +179,12 @@ namespace Viewer3Dcontrol
                     strDataHANDedness = GlobalVars.VarsList.strCommandLineLHRH.Trim().ToUpper();
                 else
                 {
-                    frmInputBox anInputForm_2 = new frmInputBox();
-                    anInputForm_2.lblInputBox.Text = "Enter:\nCoordinate System HAND (LH or RH):";
-                    anInputForm_2.txtInputBox.Text = "?H";
-                    if (anInputForm_2.ShowDialog(this) == DialogResult.OK)
-                        strDataHANDedness = anInputForm_2.txtInputBox.Text;
-                    anInputForm_2.Dispose();
+                    frmInputBox anInputForm = new frmInputBox();
+                    anInputForm.lblInputBox.Text = "Enter:\nCoordinate System HAND (LH or RH):";
+                    anInputForm.txtInputBox.Text = "?H";
+                    if (anInputForm.ShowDialog(this) == DialogResult.OK)
+                        strDataHANDedness = anInputForm.txtInputBox.Text;
+                    anInputForm.Dispose();
                     strDataHANDedness = strDataHANDedness.ToUpper();
                     strDataHANDedness = strDataHANDedness.TrimEnd();
                     strDataHANDedness = strDataHANDedness.TrimStart();
@@ -336,22 +336,22 @@ namespace Viewer3Dcontrol
                     lines = File.ReadAllLines(strFileSpec);
                     // One record per file line, blank lines included. aCount sizes the per-vertex
                     // arrays through InitializeVariables below.
-                    long aBound5 = lines.GetUpperBound(0) + 1;
-                    aCount = aBound5;
+                    long aLineCount = lines.GetUpperBound(0) + 1;
+                    aCount = aLineCount;
                     MaxNoPtNamesToDisplay = 3000L;
-                    if (aBound5 > MaxNoPtNamesToDisplay)
+                    if (aLineCount > MaxNoPtNamesToDisplay)
                     {
-                        // aBound5 and MaxNoPtNamesToDisplay are both long, so the division
+                        // aLineCount and MaxNoPtNamesToDisplay are both long, so the division
                         // truncates before Math.Round. For 9000 lines: 9000/3000 = 3, bumped to 4.
                         // With the counter logic below, a name is then shown on every 5th record.
-                        intPointNameDensityMode = Convert.ToInt32(Math.Round(Convert.ToDouble((aBound5 / MaxNoPtNamesToDisplay)), 0));
+                        intPointNameDensityMode = Convert.ToInt32(Math.Round(Convert.ToDouble((aLineCount / MaxNoPtNamesToDisplay)), 0));
                         if (intPointNameDensityMode > 1)
                             intPointNameDensityMode += 1; // 1 position diff.
                     }
                     else
                         intPointNameDensityMode = 1;
                     // Above 40000 lines (twice the in-memory limit) no names are shown at all.
-                    if (aBound5 > MaxNoOfPts_InMemory * 2)
+                    if (aLineCount > MaxNoOfPts_InMemory * 2)
                         intPointNameDensityMode = 0;
                 }
                 catch
@@ -619,7 +619,7 @@ namespace Viewer3Dcontrol
                                 else
                                     strRecordTypeSummary = "";
 
-                                int aBound2 = aTransferRecordItems.GetUpperBound(0);
+                                int aItemsUpperBound = aTransferRecordItems.GetUpperBound(0);
                                 switch (strRecordTypeSummary)
                                 {
                                     case "VECTOR":
@@ -627,7 +627,7 @@ namespace Viewer3Dcontrol
                                             // A vector needs at least 8 fields: the tag, base XYZ,
                                             // head XYZ and a magnitude. Shorter lines become blank
                                             // records at the origin.
-                                            if (aBound2 < 7)
+                                            if (aItemsUpperBound < 7)
                                             {
                                                 AssignBlankRecordData(aIndexCount);
                                                 aCount2 += 1;
@@ -648,7 +648,7 @@ namespace Viewer3Dcontrol
                                         {
                                             // A line needs at least 7 fields: the tag and two XYZ
                                             // triples.
-                                            if (aBound2 < 6)
+                                            if (aItemsUpperBound < 6)
                                             {
                                                 AssignBlankRecordData(aIndexCount);
                                                 aCount2 += 1;
@@ -668,7 +668,7 @@ namespace Viewer3Dcontrol
                                             // A point needs at least 4 fields: a name and XYZ. Its
                                             // first field is kept as the name with double quotes
                                             // removed.
-                                            if (aBound2 >= 3)
+                                            if (aItemsUpperBound >= 3)
                                             {
                                                 {
                                                     if (aTransferRecordItems[0] == null)
