@@ -2149,7 +2149,7 @@ namespace ShowHidePts
 					return;
 				}
 
-				aOtherNameSplit = sNameManual.Split(Convert.ToChar(","));
+				aOtherNameSplit = sNameManual.Split(',');
 
 				bool bReEnter = false;
 				for (int aI = 0; aI <= aOtherNameSplit.GetUpperBound(0); aI++)
@@ -2158,7 +2158,7 @@ namespace ShowHidePts
 					if (aOtherNameSplit[aI].Contains("*"))
 					{
 						iAstxHit = 1;
-						string[] aOtherDelim = aOtherNameSplit[aI].Split(Convert.ToChar("*"));
+						string[] aOtherDelim = aOtherNameSplit[aI].Split('*');
 						// Two or more asterisks split a term into three or more parts. The box is
 						// shown again with the typed text kept.
 						if (aOtherDelim.GetUpperBound(0) > 1)
@@ -2232,7 +2232,7 @@ namespace ShowHidePts
                                 if (iAstxHit == 1 & iHave == 0)
                                 {
                                     //* in data
-                                    string[] aOtherData = sNames3.Split(new char[] { Convert.ToChar("*") });
+                                    string[] aOtherData = sNames3.Split(new char[] { '*' });
                                     if (aOtherData.GetUpperBound(0) > 0)
                                     {
                                         string sOtherData0 = aOtherData[0].Trim().ToUpper();
@@ -2328,7 +2328,7 @@ namespace ShowHidePts
 				if (sO2.Length > 50) sO2 = sO2.Substring(0, 45) + ".....etc";
 				if (sO2.Length > 0)
 				{
-					if (sO2.Substring(0, 1) == ",") sO2 = sO2.TrimStart(Convert.ToChar(","));
+					if (sO2.Substring(0, 1) == ",") sO2 = sO2.TrimStart(',');
 				}
 
 

@@ -174,7 +174,7 @@ namespace Viewer3D
 							string TempString = System.Convert.ToString(clbPicked.CheckedItems[j]);
 
 							string[] TempStringArray = new string[4];
-							char LineDelimiter = System.Convert.ToChar(",");
+							char LineDelimiter = ',';
 							//--------so far: "ptname,x,y,z"- no colors at all
 							//----------pack the string array:
 							TempStringArray = TempString.Split(LineDelimiter);
@@ -456,7 +456,7 @@ namespace Viewer3D
 					//---Ptname,PickX,PickY,PickZ
 					string TempStr_1 = System.Convert.ToString(clbPicked.CheckedItems[JK]);
 					string[] StringSplit = new string[4];
-					char Delim_Char = System.Convert.ToChar(",");
+					char Delim_Char = ',';
 					//---split array to ptname X Y Z;
 					StringSplit = TempStr_1.Split(Delim_Char);
 					//---values of picked pts;

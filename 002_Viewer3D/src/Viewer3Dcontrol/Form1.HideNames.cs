@@ -72,7 +72,7 @@ namespace Viewer3Dcontrol
             else
             {
                //-------------
-               aInputStringToParse = aFindTextIn.Split(Convert.ToChar(","));
+               aInputStringToParse = aFindTextIn.Split(',');
 
                // Entries are normalized in place here, so the matching loop below compares
                // uppercased text without converting it again.
@@ -82,7 +82,7 @@ namespace Viewer3Dcontrol
                   if (aInputStringToParse[i].Contains("*") == true)
                   {
                      ysterisk_Found = 1;
-                     string[] aHoldParse = aInputStringToParse[i].Split(Convert.ToChar("*"));
+                     string[] aHoldParse = aInputStringToParse[i].Split('*');
                      // Splitting on "*" gives one more part than there are asterisks. For example,
                      // "P*" gives 2 parts (upper bound 1), while "P**" gives 3 parts (upper bound
                      // 2), which is rejected.
@@ -147,7 +147,7 @@ namespace Viewer3Dcontrol
                         //------
                         if ((ysterisk_Found == 1) & (iThisFound == 0))
                         {
-                           aArrayA = strUserInput.Split(Convert.ToChar("*"));
+                           aArrayA = strUserInput.Split('*');
                            // An entry with no asterisk yields one part and skips the wildcard
                            // test. Upper bound 1 means exactly one asterisk, so parts 0 and 1 are
                            // the text before and after it.
@@ -253,7 +253,7 @@ namespace Viewer3Dcontrol
                // The leading comma added by the join loop is removed here. The length check guards
                // Substring against an empty string.
                if (strNotFound.Substring(0, 1) == ",")
-               { strNotFound = strNotFound.TrimStart(Convert.ToChar(",")); }
+               { strNotFound = strNotFound.TrimStart(','); }
             }
 
             // -------------------
@@ -693,7 +693,7 @@ namespace Viewer3Dcontrol
                {
                   // The index is parsed from the text before the first comma. A row that does not
                   // parse, or is out of range, is counted as an error and skipped.
-                  aPickPtArray = aPickBox.PickedListBoxRecord[j].Trim().Split(Convert.ToChar(","));
+                  aPickPtArray = aPickBox.PickedListBoxRecord[j].Trim().Split(',');
                   try
                   {
                      aPickAddr = (System.Convert.ToInt32(aPickPtArray[0]));

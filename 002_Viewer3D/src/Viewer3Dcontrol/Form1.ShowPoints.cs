@@ -328,7 +328,7 @@ namespace Viewer3Dcontrol
                             {
                                 scratchRecord = frmpickbox.PickedListBoxRecord[I].Trim();
 
-                                strarysplit = scratchRecord.Split(System.Convert.ToChar(","));
+                                strarysplit = scratchRecord.Split(',');
                                 try
                                 {
 
@@ -520,7 +520,7 @@ namespace Viewer3Dcontrol
             { return; }
 
 
-            strAry = UserInput.Split(System.Convert.ToChar(","));
+            strAry = UserInput.Split(',');
 
             for (int i = 0; i <= (strAry.GetUpperBound(0)); i++)
                 {
@@ -658,7 +658,7 @@ namespace Viewer3Dcontrol
                         if (remainingpts.Length > 0)
                         {
                             if (remainingpts.Substring(0, 1) == ",")
-                            { remainingpts = remainingpts.TrimStart(System.Convert.ToChar(",")); }
+                            { remainingpts = remainingpts.TrimStart(','); }
                         }
 
                         // Any entry still not blank was never found, and counts as one error.
@@ -1009,7 +1009,7 @@ namespace Viewer3Dcontrol
                 { return; }
 
 
-                strAry = UserInput.Split(System.Convert.ToChar(","));
+                strAry = UserInput.Split(',');
 
                 for (int i = 0; i <= (strAry.GetUpperBound(0)); i++)
                     {
@@ -1025,7 +1025,7 @@ namespace Viewer3Dcontrol
                             intUserWildcardAsterisk = 1;
 
                             string[] strarytemp;
-                            strarytemp = strAry[i].Split(System.Convert.ToChar("*"));
+                            strarytemp = strAry[i].Split('*');
                             // Splitting on '*' gives one more part than there are asterisks, so an
                             // upper bound above 1 means two or more asterisks; e.g. "A*B*C" splits
                             // into 3 parts with an upper bound of 2.
@@ -1133,7 +1133,7 @@ namespace Viewer3Dcontrol
                                         if ((intUserWildcardAsterisk == 1) && (found == 0))
                                         {
                                             // user had spec'd wildcard
-                                            strarywildcard = aUserEntry.Split(System.Convert.ToChar("*"));
+                                            strarywildcard = aUserEntry.Split('*');
                                             // An entry here always has exactly one asterisk, since
                                             // the input loop rejected more, so strarywildcard has
                                             // two parts; an entry without an asterisk gives one
@@ -1273,7 +1273,7 @@ namespace Viewer3Dcontrol
                         if (remainingpts.Length > 0)
                         {
                             if (remainingpts.Substring(0, 1) == ",")
-                            { remainingpts = remainingpts.TrimStart(System.Convert.ToChar(",")); }
+                            { remainingpts = remainingpts.TrimStart(','); }
                         }
 
 
