@@ -481,8 +481,7 @@ namespace Viewer3Dcontrol
                 // current view, so those two actions never overwrite the remembered view.
                 if (DoRememberPresentView == 1)
                 {
-                    bool ViewCx = false;
-                    RememberPresentView(ViewCx);
+                    RememberPresentView(false);
                 }
             }
         }
@@ -723,8 +722,7 @@ namespace Viewer3Dcontrol
                 SetCenterOfRotation(ref ACenterPoint);
 
                 //
-                bool ViewCx = false;
-                RememberPresentView(ViewCx);
+                RememberPresentView(false);
                 aViewChanging = 1;
                 GlobalVars.VarsList.ConstantRender = 1;        //allows 2D or 3D rendering via Application.Run in GetCoord.cs;
                 rotateScene();

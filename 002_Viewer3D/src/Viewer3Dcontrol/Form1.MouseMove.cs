@@ -684,8 +684,7 @@ namespace Viewer3Dcontrol
 
             if (strCustomZoom == "ON")
             {
-                bool aIsPickRubberBandSelection = false;
-                RememberPresentView(aIsPickRubberBandSelection);
+                RememberPresentView(false);
 
                 strCustomZoom = "OFF"; strDrawBox = "OFF";
 

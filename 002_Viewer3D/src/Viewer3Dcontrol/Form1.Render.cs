@@ -200,8 +200,7 @@ namespace Viewer3Dcontrol
 
                 if (ToContinue == 1)
                 {
-                    bool aOriginsFound = false;
-                    RememberPresentView(aOriginsFound);
+                    RememberPresentView(false);
                     ToContinue = 0;
                     aViewChanging = 1;
                 }

@@ -384,9 +384,8 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //initiate to allow race cond mvg code change;
             rotateScene();
             //--------------add new view to palette
-            bool aCheckPaletteViews = true;
             // The view reached here is added to the view palette.
-            RememberPresentView(aCheckPaletteViews);
+            RememberPresentView(true);
         }
         private void lookDownAxisY_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -404,8 +403,7 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //initiate to allow race cond mvg code change;
             rotateScene();
             //--------------add new view to palette
-            bool aCheckPaletteViews = true;
-            RememberPresentView(aCheckPaletteViews);
+            RememberPresentView(true);
         }
         private void lookDownAxisZ_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -423,8 +421,7 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //initiate to allow race cond mvg code change;
             rotateScene();
             //--------------add new view to palette
-            bool aCheckPaletteViews = true;
-            RememberPresentView(aCheckPaletteViews);
+            RememberPresentView(true);
         }
         private void flip_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -448,8 +445,7 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //initiate to allow race cond mvg code change;
             rotateScene();
             //--------------add new view to palette
-            bool aCheckPaletteViews = true;
-            RememberPresentView(aCheckPaletteViews);
+            RememberPresentView(true);
         }
         private void FliparoundVertical_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -468,8 +464,7 @@ namespace Viewer3Dcontrol
             GlobalVars.VarsList.ConstantRender = 1; //initiate to allow race cond mvg code change;
             rotateScene();
             //--------------add new view to palette
-            bool aCheckPaletteViews = true;
-            RememberPresentView(aCheckPaletteViews);
+            RememberPresentView(true);
         }
         /// <summary>
         /// Leaves only points colored vertPickColor visible, then redraws. ESC stops the pass

@@ -225,17 +225,11 @@ namespace Viewer3Dcontrol
                 // colour) are parallel: index i in each describes the same point, so they must be
                 // resized together.
                 GlobalVars.VarsList.vertName = new String[GlobalVars.VarsList.intTotalNoPts];
-                String[] vertNameOld = new String[0];
                 GlobalVars.VarsList.vertCoord = new OpenTK.Vector3d[GlobalVars.VarsList.intTotalNoPts];
-                OpenTK.Vector3d[] vertCoordOld = new OpenTK.Vector3d[0];
                 GlobalVars.VarsList.vertColor1 = new System.Drawing.Color[GlobalVars.VarsList.intTotalNoPts];
-                System.Drawing.Color[] vertColor1Old = new System.Drawing.Color[0];
                 GlobalVars.VarsList.vertColor = new System.Drawing.Color[GlobalVars.VarsList.intTotalNoPts];
-                System.Drawing.Color[] vertColorOld = new System.Drawing.Color[0];
                 GlobalVars.VarsList.vertShowPtName = new byte[GlobalVars.VarsList.intTotalNoPts];
-                byte[] vertShowPtNameOld = new byte[0];
                 GlobalVars.VarsList.vertNameColor = new System.Drawing.Color[GlobalVars.VarsList.intTotalNoPts];
-                System.Drawing.Color[] vertNameColorOld = new System.Drawing.Color[0];
 
                 GlobalVars.VarsList.strInComingPointsFile = "";
                 string strPicFilespec = "";
@@ -394,11 +388,9 @@ namespace Viewer3Dcontrol
                     // File Open is turned off because the points come from the command-line file
                     // rather than the dialog.
                     openToolStripMenuItem.Enabled = false;
-                    object obj = "";
-                    System.EventArgs e = System.EventArgs.Empty;
                     // The click handler is called directly with dummy sender and arguments to load
                     // the command-line file the same way a menu click would.
-                    FileOpen_ToolStripMenuItem_Click(obj, e);
+                    FileOpen_ToolStripMenuItem_Click("", System.EventArgs.Empty);
                 }
             }
             catch (Exception eee)
