@@ -883,7 +883,8 @@ namespace ComparePts
                         // Record layout is the marker, file1 X,Y,Z, file2 X,Y,Z, then the
                         // straight-line distance between the two points. For file1 (0,0,0) and
                         // file2 (3,4,12) the distance is sqrt(9+16+144) = 13.
-                        rec = "<|VECTOR|>," + aXs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aYs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aZs1[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aXs2[i2].ToString(CultureInfo.InvariantCulture) + "," + aYs2[i2].ToString(CultureInfo.InvariantCulture) + "," + aZs2[i2].ToString(CultureInfo.InvariantCulture) + "," + dDistance.ToString(CultureInfo.InvariantCulture);
+                        rec = string.Format(CultureInfo.InvariantCulture, "<|VECTOR|>,{0},{1},{2},{3},{4},{5},{6}",
+                            aXs1[iFilePtsIdx], aYs1[iFilePtsIdx], aZs1[iFilePtsIdx], aXs2[i2], aYs2[i2], aZs2[i2], dDistance);
                         writer.WriteLine(rec);
 
                         iCompRcds++;
@@ -903,8 +904,8 @@ namespace ComparePts
                         dDistance = Math.Sqrt(Math.Pow(aXs2[iFilePtsIdx] - aXs1[i1], 2) + Math.Pow(aYs2[iFilePtsIdx] - aYs1[i1], 2) + Math.Pow(aZs2[iFilePtsIdx] - aZs1[i1], 2));
 
                         // Same column order as the other branch; only the index roles are swapped.
-                        rec = "<|VECTOR|>," + aXs1[i1].ToString(CultureInfo.InvariantCulture) + "," + aYs1[i1].ToString(CultureInfo.InvariantCulture) + "," + aZs1[i1].ToString(CultureInfo.InvariantCulture) + "," +
-                            aXs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aYs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + aZs2[iFilePtsIdx].ToString(CultureInfo.InvariantCulture) + "," + dDistance.ToString(CultureInfo.InvariantCulture);
+                        rec = string.Format(CultureInfo.InvariantCulture, "<|VECTOR|>,{0},{1},{2},{3},{4},{5},{6}",
+                            aXs1[i1], aYs1[i1], aZs1[i1], aXs2[iFilePtsIdx], aYs2[iFilePtsIdx], aZs2[iFilePtsIdx], dDistance);
                         writer.WriteLine(rec);
 
                         iCompRcds++;
@@ -928,7 +929,8 @@ namespace ComparePts
                 {
                     for (int i = 0; i <= aPtNames1.GetUpperBound(0); i++)
                     {
-                        rec = aPtNames1[i] + "," + aXs1[i].ToString(CultureInfo.InvariantCulture) + "," + aYs1[i].ToString(CultureInfo.InvariantCulture) + "," + aZs1[i].ToString(CultureInfo.InvariantCulture);
+                        rec = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}",
+                            aPtNames1[i], aXs1[i], aYs1[i], aZs1[i]);
                         writer.WriteLine(rec);
                     }
 
