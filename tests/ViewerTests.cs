@@ -394,7 +394,28 @@ namespace Tests
                 Matrix4d view = ViewOf(form);
                 Assert.All(new[] { view.Row0, view.Row1, view.Row2, view.Row3 }.SelectMany(r => new[] { r.X, r.Y, r.Z, r.W }),
                            d => Assert.False(double.IsNaN(d) || double.IsInfinity(d)));
+
+                // from the close view, one Extents leaves the frame a second Extents draws: names at the extents' size
+                FrameWhenIdle();
+                Click(form, "zoom_resetToolStripMenuItem");
+                byte[] afterOne = FrameWhenIdle();
+                Click(form, "zoom_resetToolStripMenuItem");
+                Assert.Equal(FrameWhenIdle(), afterOne);
             });
+        }
+
+        /// <summary>Lets the idle loop draw until it stops, then reads the screen window's frame.</summary>
+        private static byte[] FrameWhenIdle()
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(1); DateTime.Now < until; )
+            {
+                Application.DoEvents();
+                Application.RaiseIdle(EventArgs.Empty);
+            }
+            var gl = Viewer3Dcontrol.Form1.theFrmScreen.glControl0;
+            var frame = new byte[gl.Width * gl.Height * 4];
+            OpenTK.Graphics.OpenGL.GL.ReadPixels(0, 0, gl.Width, gl.Height, OpenTK.Graphics.OpenGL.PixelFormat.Rgba, OpenTK.Graphics.OpenGL.PixelType.UnsignedByte, frame);
+            return frame;
         }
 
         [Fact]

@@ -379,11 +379,16 @@ namespace Viewer3Dcontrol
             // The triad's box side length, not the origin icon size, sets the text and vector
             // scale from here on. When the triad is off this value still drives vector sizing.
             IconSize = BoxSideLength;
+            float aDrawnTextSize = aTextSize;
             aTextSize = (float)(0.3 * IconSize);
             // A zero or negative text size is replaced by 0.1 so the text drawing always gets a
             // positive size.
             if (aTextSize <= 0)   //to avoid Texty viewing error
                 aTextSize = (float).1;
+            // When the size changes, the names above were drawn at the last view's size, so the idle
+            // loop goes on to draw the frames that follow.
+            if (aTextSize != aDrawnTextSize)
+                aLastRender = System.DateTime.Now.AddMilliseconds(100);
 
             if (TriadOnOff == 1)
             {
