@@ -304,10 +304,25 @@ namespace Tests
                         lines.clbPicked.SetItemChecked(lines.clbPicked.Items.Count - 1, true);
                     }
                 };
-                pickBoth();
+                // [Pick], then P and a click on each end (down axis 3 no other point shares their pixels);
+                // the picked ends turn pink
+                Click(form, "lookDownAxisZToolStripMenuItem");
+                Ui.Click(lines, "btnPick");
+                foreach (int i in new[] { 1, 4 })
+                    PickAt(PixelOf(form, GlobalVars.VarsList.vertCoord[i]));
+                FrameWhenIdle();
                 Ui.Click(lines, "btnDraw");
                 Assert.Equal(new[] { "P+X", "P-Y" }, GlobalVars.VarsList.UserLineVertName);
                 Assert.Equal(-100.005, GlobalVars.VarsList.UserLineVertCoord[1].Y, 3);
+                // the frame the idle loop leaves has the released ends in their names' colours, as one more
+                // render draws them; the screen window's later resize and paint draw nothing, as in the
+                // running program, where they come once the idle loop has stopped
+                FieldInfo events = typeof(Viewer3Dcontrol.Form1).GetField("OnOffEvents", BindingFlags.Instance | BindingFlags.NonPublic);
+                events.SetValue(form, "OFF");
+                byte[] drawn = FrameWhenIdle();
+                events.SetValue(form, "ON");
+                GlobalVars.VarsList.ConstantRender = 1;
+                Assert.Equal(FrameWhenIdle(), drawn);
                 // there and back twice draws the same line three more times; it is kept once
                 pickBoth();
                 pickBoth();

@@ -343,12 +343,13 @@ namespace Viewer3Dcontrol
                                 break;
                         }
 
+                        Color aDrawnColor = GlobalVars.VarsList.vertNameColor[i];
                         if (i < GlobalVars.VarsList.vertColor.Length && GlobalVars.VarsList.vertColor[i] == GlobalVars.VarsList.vertPickColor)
                         {
                             GL.Color3(GlobalVars.VarsList.vertPickColor);
                             // The chosen colour is written back into vertNameColor, and the point
                             // loop above reads it on the next draw, so point colour lags label
-                            // colour by one frame.
+                            // colour by one frame; when it changes, the idle loop draws that frame.
                             GlobalVars.VarsList.vertNameColor[i] = GlobalVars.VarsList.vertPickColor;
                         }
                         else
@@ -356,6 +357,8 @@ namespace Viewer3Dcontrol
                             GL.Color3(strColor);
                             GlobalVars.VarsList.vertNameColor[i] = strColor;
                         }
+                        if (GlobalVars.VarsList.vertNameColor[i] != aDrawnColor)
+                            aLastRender = System.DateTime.Now.AddMilliseconds(100);
 
                         // A null name is replaced by an empty string in the shared array so the
                         // Trim and ToUpper calls below cannot throw.
